@@ -187,7 +187,7 @@ namespace PlotComponents
 			{
 				// The fill mode is written straight to the device, so the device must already
 				// exist; the constructor creates it before any property set from outside can run.
-				if(value == RenderingMode.WireFrame)
+				if(value == RenderingMode.Wireframe)
 				{
 					device.RenderState.FillMode = FillMode.WireFrame;
 				}
@@ -345,11 +345,12 @@ namespace PlotComponents
 		/// </summary>
 		public PlotBuilder()
 		{
+			// The collections come first: auto-scaling in InitializeComponent may already raise SizeChanged.
+			plots = new Dictionary<string, Plot>();
+			constraints = new Dictionary<string, PlotConstraint>();
 			InitializeComponent();
 
 			this.BackColor = Color.Blue;
-			plots = new Dictionary<string, Plot>();
-			constraints = new Dictionary<string, PlotConstraint>();
 
 			// Opaque together with AllPaintingInWmPaint stops WinForms from erasing the
 			// background, leaving Direct3D as the only painter of the surface.

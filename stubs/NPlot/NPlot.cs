@@ -1,0 +1,269 @@
+// Small replacement of the NPlot charting library, written for the calls of ParaLab's FormResults:
+// a GDI+ control that draws line plots over linear axes with ticks, numbers and labels, and a legend.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace NPlot
+{
+    /// <summary>
+    /// Positions of the plot surface's axes, to which a legend is attached.
+    /// </summary>
+    public static class PlotSurface2D
+    {
+        /// <summary>Position of a horizontal axis.</summary>
+        public enum XAxisPosition { Top, Bottom }
+
+        /// <summary>Position of a vertical axis.</summary>
+        public enum YAxisPosition { Left, Right }
+    }
+
+    /// <summary>
+    /// A polyline through the points (AbscissaData[i], OrdinateData[i]).
+    /// </summary>
+    public class LinePlot
+    {
+        public double[] AbscissaData { get; set; }
+        public double[] OrdinateData { get; set; }
+        public Pen Pen { get; set; } = Pens.Black;
+
+        /// <summary>Text of the line in the legend.</summary>
+        public string Label { get; set; } = "";
+    }
+
+    /// <summary>
+    /// An axis spanning the world values WorldMin..WorldMax.
+    /// </summary>
+    public class Axis
+    {
+        public string Label { get; set; } = "";
+        public double WorldMin { get; set; }
+        public double WorldMax { get; set; }
+
+        /// <summary>
+        /// Returns the step between large ticks: 1, 2 or 5 times a power of ten, giving about six ticks.
+        /// </summary>
+        internal virtual double TickStep()
+        {
+            double raw = (WorldMax - WorldMin) / 6, power = Math.Pow(10, Math.Floor(Math.Log10(raw))), m = raw / power;
+            return (m < 1.5 ? 1 : m < 3.5 ? 2 : m < 7.5 ? 5 : 10) * power;
+        }
+
+        /// <summary>
+        /// Returns the values of the large ticks inside the axis range.
+        /// </summary>
+        internal List<double> Ticks()
+        {
+            double step = TickStep();
+            List<double> ticks = new List<double>();
+            for (long k = (long)Math.Ceiling(WorldMin / step - 1e-9); k * step <= WorldMax + step * 1e-9; k++) ticks.Add(k * step);
+            return ticks;
+        }
+    }
+
+    /// <summary>
+    /// An axis with evenly spaced ticks.
+    /// </summary>
+    public class LinearAxis : Axis
+    {
+        /// <summary>Step between large ticks; NaN means automatic.</summary>
+        public double LargeTickStep { get; set; } = double.NaN;
+
+        internal override double TickStep()
+        {
+            return LargeTickStep > 0 && (WorldMax - WorldMin) / LargeTickStep <= 100 ? LargeTickStep : base.TickStep();
+        }
+    }
+
+    /// <summary>
+    /// The box listing the label of each line, attached to a corner of the plot area.
+    /// </summary>
+    public class Legend
+    {
+        /// <summary>Whether the legend lies inside or outside the plot area at an edge.</summary>
+        public enum Placement { Inside, Outside }
+
+        internal PlotSurface2D.XAxisPosition XAttach;
+        internal PlotSurface2D.YAxisPosition YAttach;
+
+        public Placement VerticalEdgePlacement { get; set; }
+        public Placement HorizontalEdgePlacement { get; set; }
+
+        /// <summary>Downward shift of the legend in pixels.</summary>
+        public int YOffset { get; set; }
+
+        /// <summary>
+        /// Attaches the legend to the corner of the plot area where the given axes meet.
+        /// </summary>
+        public void AttachTo(PlotSurface2D.XAxisPosition x, PlotSurface2D.YAxisPosition y)
+        {
+            XAttach = x;
+            YAttach = y;
+        }
+    }
+}
+
+namespace NPlot.Windows
+{
+    /// <summary>
+    /// Control that draws its line plots over the axes XAxis1 (bottom) and YAxis1 (left), and the legend.
+    /// </summary>
+    public class PlotSurface2D : Control
+    {
+        private readonly List<LinePlot> plots = new List<LinePlot>();
+        private Rectangle area;
+        private Point mouse = new Point(-1, -1);
+
+        public PlotSurface2D()
+        {
+            DoubleBuffered = true;
+            ResizeRedraw = true;
+        }
+
+        public Axis XAxis1 { get; set; }
+        public Axis YAxis1 { get; set; }
+        public Axis XAxis2 { get; set; }
+        public Axis YAxis2 { get; set; }
+        public Legend Legend { get; set; }
+
+        /// <summary>The legend is drawn above the lines when non-negative, below them otherwise.</summary>
+        public int LegendZOrder { get; set; }
+
+        public string Title { get; set; } = "";
+        public Font TitleFont { get; set; } = new Font("Arial", 14F, FontStyle.Regular, GraphicsUnit.Pixel);
+        public SmoothingMode SmoothingMode { get; set; }
+
+        /// <summary>Shows the world coordinates of the mouse pointer in the plot area.</summary>
+        public bool ShowCoordinates { get; set; }
+
+        public bool AutoScaleAutoGeneratedAxes { get; set; }
+        public bool AutoScaleTitle { get; set; }
+        public bool DateTimeToolTip { get; set; }
+        public ContextMenu RightMenu { get; set; }
+
+        /// <summary>
+        /// Removes all lines; the axes stay with their labels.
+        /// </summary>
+        public void Clear()
+        {
+            plots.Clear();
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Adds a line, making XAxis1 and YAxis1 as linear axes when missing and fitting them to the data of all lines.
+        /// </summary>
+        public void Add(LinePlot plot)
+        {
+            plots.Add(plot);
+            if (XAxis1 == null) XAxis1 = new LinearAxis();
+            if (YAxis1 == null) YAxis1 = new LinearAxis();
+            Fit(XAxis1, plots.SelectMany(p => p.AbscissaData));
+            Fit(YAxis1, plots.SelectMany(p => p.OrdinateData));
+            Invalidate();
+        }
+
+        private static void Fit(Axis axis, IEnumerable<double> data)
+        {
+            List<double> values = data.Where(v => !double.IsNaN(v) && !double.IsInfinity(v)).ToList();
+            axis.WorldMin = values.Count > 0 ? values.Min() : 0;
+            axis.WorldMax = values.Count > 0 ? values.Max() : 1;
+            if (axis.WorldMin == axis.WorldMax) { axis.WorldMin -= 1; axis.WorldMax += 1; }
+        }
+
+        private float X(double v) { return area.Left + (float)((v - XAxis1.WorldMin) / (XAxis1.WorldMax - XAxis1.WorldMin) * area.Width); }
+        private float Y(double v) { return area.Bottom - (float)((v - YAxis1.WorldMin) / (YAxis1.WorldMax - YAxis1.WorldMin) * area.Height); }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            g.SmoothingMode = SmoothingMode;
+            int top = 10;
+            if (!string.IsNullOrEmpty(Title))
+            {
+                g.DrawString(Title, TitleFont, Brushes.Black, (Width - g.MeasureString(Title, TitleFont).Width) / 2, 5);
+                top += TitleFont.Height + 5;
+            }
+            if (XAxis1 == null || YAxis1 == null) return;
+
+            List<double> xTicks = XAxis1.Ticks(), yTicks = YAxis1.Ticks();
+            int left = 15 + Font.Height + (int)yTicks.Max(v => g.MeasureString(v.ToString("G6"), Font).Width);
+            area = new Rectangle(left, top, Math.Max(1, Width - left - 25), Math.Max(1, Height - top - 2 * Font.Height - 15));
+
+            if (LegendZOrder < 0) DrawLegend(g);
+            foreach (LinePlot plot in plots)
+            {
+                PointF[] points = Enumerable.Range(0, Math.Min(plot.AbscissaData.Length, plot.OrdinateData.Length))
+                    .Select(i => new PointF(X(plot.AbscissaData[i]), Y(plot.OrdinateData[i])))
+                    .Where(p => !float.IsNaN(p.X) && !float.IsNaN(p.Y) && !float.IsInfinity(p.X) && !float.IsInfinity(p.Y)).ToArray();
+                if (points.Length > 1) g.DrawLines(plot.Pen, points);
+            }
+
+            g.DrawLine(Pens.Black, area.Left, area.Bottom, area.Right, area.Bottom);
+            g.DrawLine(Pens.Black, area.Left, area.Top, area.Left, area.Bottom);
+            StringFormat center = new StringFormat { Alignment = StringAlignment.Center };
+            StringFormat right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
+            foreach (double v in xTicks)
+            {
+                g.DrawLine(Pens.Black, X(v), area.Bottom, X(v), area.Bottom + 5);
+                g.DrawString(v.ToString("G6"), Font, Brushes.Black, X(v), area.Bottom + 6, center);
+            }
+            foreach (double v in yTicks)
+            {
+                g.DrawLine(Pens.Black, area.Left - 5, Y(v), area.Left, Y(v));
+                g.DrawString(v.ToString("G6"), Font, Brushes.Black, area.Left - 6, Y(v), right);
+            }
+            g.DrawString(XAxis1.Label, Font, Brushes.Black, area.Left + area.Width / 2, area.Bottom + 8 + Font.Height, center);
+            GraphicsState state = g.Save();
+            g.TranslateTransform(5, area.Top + area.Height / 2);
+            g.RotateTransform(-90);
+            g.DrawString(YAxis1.Label, Font, Brushes.Black, 0, 0, center);
+            g.Restore(state);
+
+            if (LegendZOrder >= 0) DrawLegend(g);
+            if (ShowCoordinates && area.Contains(mouse))
+            {
+                double x = XAxis1.WorldMin + (mouse.X - area.Left) * (XAxis1.WorldMax - XAxis1.WorldMin) / area.Width;
+                double y = YAxis1.WorldMin + (area.Bottom - mouse.Y) * (YAxis1.WorldMax - YAxis1.WorldMin) / area.Height;
+                string text = x.ToString("G4") + "; " + y.ToString("G4");
+                g.DrawString(text, Font, Brushes.Black, area.Right - g.MeasureString(text, Font).Width, area.Top);
+            }
+        }
+
+        private void DrawLegend(Graphics g)
+        {
+            if (Legend == null || plots.Count == 0) return;
+            int row = Font.Height + 2;
+            int w = 36 + (int)plots.Max(p => g.MeasureString(p.Label, Font).Width), h = plots.Count * row + 4;
+            bool inX = Legend.HorizontalEdgePlacement == Legend.Placement.Inside, inY = Legend.VerticalEdgePlacement == Legend.Placement.Inside;
+            int x = Legend.YAttach == NPlot.PlotSurface2D.YAxisPosition.Left ? (inX ? area.Left : area.Left - w) : (inX ? area.Right - w : area.Right);
+            int y = Legend.YOffset + (Legend.XAttach == NPlot.PlotSurface2D.XAxisPosition.Top ? (inY ? area.Top : area.Top - h) : (inY ? area.Bottom - h : area.Bottom));
+            g.FillRectangle(Brushes.White, x, y, w, h);
+            g.DrawRectangle(Pens.Black, x, y, w, h);
+            for (int i = 0; i < plots.Count; i++)
+            {
+                int rowY = y + 2 + i * row;
+                g.DrawLine(plots[i].Pen, x + 4, rowY + row / 2, x + 28, rowY + row / 2);
+                g.DrawString(plots[i].Label, Font, Brushes.Black, x + 32, rowY);
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            mouse = e.Location;
+            if (ShowCoordinates) Invalidate();
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            mouse = new Point(-1, -1);
+            if (ShowCoordinates) Invalidate();
+        }
+    }
+}
