@@ -29,13 +29,13 @@ namespace ParaLab
         {
             get
             {
-                // Falls back to Type3D when neither radio button is checked.
+                // Falls back to ThreeDimensional when neither radio button is checked.
                 if (radioButton2D.Checked == true)
-                    return PlotType.Type2D;
+                    return PlotType.TwoDimensional;
                 else if (radioButton3D.Checked == true)
-                    return PlotType.Type3D;
+                    return PlotType.ThreeDimensional;
 
-                return PlotType.Type3D;
+                return PlotType.ThreeDimensional;
             }
             set
             {
@@ -43,10 +43,10 @@ namespace ParaLab
                 // radio button can still be checked through this setter.
                 switch (value)
                 {
-                    case PlotType.Type2D:
+                    case PlotType.TwoDimensional:
                         radioButton2D.Checked = true;
                         break;
-                    case PlotType.Type3D:
+                    case PlotType.ThreeDimensional:
                         radioButton3D.Checked = true;
                         break;
                     default: break;
