@@ -96,7 +96,7 @@ namespace ParaLab
                 {
                     switch (StartFill)
                     {
-                        case StartFillType.Zeros:
+                        case StartFillType.Zero:
                             Solution[i, j] = 0.0;
                             break;
                         case StartFillType.Random:
@@ -112,13 +112,13 @@ namespace ParaLab
             {
                 switch (BoundaryConditions)
                 {
-                    case BoundaryConditionsType.Zeros:
+                    case BoundaryConditionsType.Zero:
                         Solution[0, i] = 0.0;
                         Solution[DataCount + 1, i] = 0.0;
                         Solution[i, 0] = 0.0;
                         Solution[i, DataCount + 1] = 0.0;
                         break;
-                    case BoundaryConditionsType.Compound:
+                    case BoundaryConditionsType.Arc:
                         // d runs from 0 to 1 along an edge. d2 = 8d² − 8d + 1 gives 1 at both ends
                         // and −1 at d=0.5. Each edge therefore goes 25 → −25 → 25, and all four
                         // corners are 25.
@@ -309,7 +309,7 @@ namespace ParaLab
             {
                 switch (DataVisualizationType)
                 {
-                    case PlotType.Graph2D:
+                    case PlotType.TwoDimensional:
                         if (plotBuilder != null)
                         {
                             plotBuilder.Visible = false;
@@ -330,7 +330,7 @@ namespace ParaLab
                             prevStateY = currStateY;
                         }
                         break;
-                    case PlotType.Graph3D:
+                    case PlotType.ThreeDimensional:
                         plotBuilder.Visible = true;
                         for (int i = 0; i < NumCores; i++)
                         {
