@@ -94,7 +94,7 @@ namespace ParaLab
                     int start = DataCount / NumCores * i;
                     int end = i + 1 == NumCores ? DataCount - 1 : DataCount / NumCores * (i + 1) - 1;
                     Array.Sort<int>(data, start, end - start + 1);
-                    OperationCounts[i] = end - start + 1;
+                    OperationCounts[i] = LocalSortOperationCounts(end - start + 1);
                 }
                 CalculateStepTimeCalculations(topology);
                 return;
