@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using ParaLab.SDK;
 using PlotComponents;
 
 namespace ParaLab
@@ -215,7 +214,7 @@ namespace ParaLab
         /// <param name="selectedCore">Обраний оператором ядро, -1 якщо не обрано жодне ядро</param>
         public override void DrawDataState(Graphics g, Rectangle rect, PlotBuilder plotBuilder, int selectedCore)
         {
-            if (this.IsNeedDataExchangeVisualization)
+            if (this.IsNeedDataVisualization)
             {
                 // calculate the longest square element size
                 int width = rect.Width;
@@ -274,7 +273,7 @@ namespace ParaLab
         /// <param name="selectedCore">Обране оператором ядро, -1 якщо не обрано жодного</param>
         public override void DrawCoreData(Graphics g, Rectangle rect, int core, int selectedCore)
         {
-            if (this.IsNeedDataExchangeVisualization)
+            if (this.IsNeedDataVisualization)
             {
                 int width = rect.Width;
                 int height = (int)(rect.Height * 0.5);

@@ -101,10 +101,10 @@ namespace ParaLab
                 // operations
                 this.OperationCounts[i] = CalcOperationsOneIteration(NumCores);
                 
-                // At step k (starting at 1) core i completes the result block in column (i - k +
-                // 1) mod NumCores; with 4 cores at step 2, core 0 marks column 3. After NumCores
-                // steps every cell of the grid is set.
-                matrixResult[i, (i + NumCores - this.Iteration + 1) % NumCores] = true;
+                // At step k (starting at 1) core i holds strip (i + k - 1) mod NumCores, as strips
+                // move to core i - 1 each step, and completes that column; with 4 cores at step 2,
+                // core 0 marks column 1. After NumCores steps every cell of the grid is set.
+                matrixResult[i, (i + this.Iteration - 1) % NumCores] = true;
 
                 // data exchange
                 if (i == 0)
