@@ -32,15 +32,15 @@ namespace ParaLab
         /// </summary>
         public PlotType DataVisualizationType
         {
-            // When neither button is checked, the getter reports Plot3D.
+            // When neither button is checked, the getter reports ThreeDimensional.
             get
             {
                 if (this.radioButton2D.Checked == true)
-                    return PlotType.Plot2D;
+                    return PlotType.TwoDimensional;
                 else if (this.radioButton3D.Checked == true)
-                    return PlotType.Plot3D;
+                    return PlotType.ThreeDimensional;
                 else
-                    return PlotType.Plot3D;
+                    return PlotType.ThreeDimensional;
             }
             set
             {
@@ -48,12 +48,12 @@ namespace ParaLab
                 // values other than the two cases leave the buttons unchanged.
                 switch (value)
                 {
-                    case PlotType.Plot2D:
+                    case PlotType.TwoDimensional:
                         {
                             this.radioButton2D.Checked = true;
                             break;
                         }
-                    case PlotType.Plot3D:
+                    case PlotType.ThreeDimensional:
                         {
                             this.radioButton3D.Checked = true;
                             break;

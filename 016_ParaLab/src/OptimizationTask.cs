@@ -400,14 +400,14 @@ namespace ParaLab
 
             if (f.ShowDialog() == DialogResult.OK)
             {
+                GrishaginFunctionIndex = f.FunctionIndex;
+                GrishaginFunction = new GrishaginFunction(f.FunctionIndex);
                 if ((f.RegenerateConstraints) || (f.NumConstraints != Constraints.Count))
                 {
                     Constraints.Clear();
                     for (int i = 0; i < f.NumConstraints; i++) GenerateConstraint();
                 }
 
-                GrishaginFunctionIndex = f.FunctionIndex;
-                GrishaginFunction = new GrishaginFunction(f.FunctionIndex);
                 Epsilon = f.Epsilon;
                 MaxIterationsInternal = f.MaxIterations;
                 MethodParameter = f.MethodParameter;

@@ -50,6 +50,15 @@ namespace ParaLab.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Best value {0} at the point ({1}; {2})..
+        /// </summary>
+        internal static string BestPointDescription {
+            get {
+                return ResourceManager.GetString("BestPointDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap ButtonCancelImage {
@@ -89,7 +98,7 @@ namespace ParaLab.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Test Grishagin functions optimization with constraints are solved.
+        ///   Looks up a localized string similar to Grishagin test function with constraints.
         /// </summary>
         internal static string DataStateDescription {
             get {
@@ -116,11 +125,47 @@ namespace ParaLab.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Core {0} tried the point ({1}; {2})..
+        /// </summary>
+        internal static string IterationPicturesComment {
+            get {
+                return ResourceManager.GetString("IterationPicturesComment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Iteration {0}.
+        /// </summary>
+        internal static string IterationPicturesNumber {
+            get {
+                return ResourceManager.GetString("IterationPicturesNumber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Level lines.
+        /// </summary>
+        internal static string LevelLinesColorName {
+            get {
+                return ResourceManager.GetString("LevelLinesColorName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Maximum number of iterations.
         /// </summary>
         internal static string MaxIterations {
             get {
                 return ResourceManager.GetString("MaxIterations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parallel global search (index method).
+        /// </summary>
+        internal static string MethodName {
+            get {
+                return ResourceManager.GetString("MethodName", resourceCulture);
             }
         }
         
@@ -139,6 +184,24 @@ namespace ParaLab.Properties {
         internal static string No {
             get {
                 return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No feasible point found yet..
+        /// </summary>
+        internal static string NoFeasiblePoint {
+            get {
+                return ResourceManager.GetString("NoFeasiblePoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trial points {0}.
+        /// </summary>
+        internal static string PointsColorName {
+            get {
+                return ResourceManager.GetString("PointsColorName", resourceCulture);
             }
         }
         
