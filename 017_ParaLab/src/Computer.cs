@@ -31,6 +31,28 @@ namespace ParaLab
         }
 
         #endregion
+        #region Constructor
+
+        /// <summary>
+        /// Makes the control of one computer of the experiment's topology; its size and core
+        /// locations are set by SetSizeAndLocateCores.
+        /// </summary>
+        public Computer(int computer, Experiment experiment, System.Drawing.Rectangle rect)
+        {
+            InitializeComponent();
+
+            this.computer = computer;
+            this.topology = experiment.Topology;
+            this.rect = rect;
+            this.coreLocations = new Dictionary<int, Point>();
+            this.drawCoreData = experiment.Task.DrawCoreData;
+
+            BackgroundImage = topology[computer].NumCores > 1 ?
+                Properties.Resources.ComputerMultiCoreImage : Properties.Resources.ComputerSingleCoreImage;
+            BackgroundImageLayout = ImageLayout.Stretch;
+        }
+
+        #endregion
 
         #region Computer<->Location transformations
 

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using DiffTask;
-using OptTask;
 
 namespace ParaLab
 {
@@ -187,6 +185,30 @@ namespace ParaLab
             groupBoxDataState.DoubleClick += new EventHandler(groupBoxDataState_DoubleClick);
         }
 
+
+        /// <summary>
+        /// Opens the data-state window that draws the data as the data-state box does.
+        /// </summary>
+        void groupBoxDataState_DoubleClick(object sender, EventArgs e)
+        {
+            ((FormMain)MdiParent).ShowDataState(experiment.Task.DrawDataState, null, false, false);
+        }
+
+        /// <summary>
+        /// Opens the data-state window with its own 3-D plot builder.
+        /// </summary>
+        void PlotBuilder_DoubleClick(object sender, EventArgs e)
+        {
+            ((FormMain)MdiParent).ShowDataState(experiment.Task.DrawDataState, null, true, false);
+        }
+
+        /// <summary>
+        /// Opens the data-state window with its own GDI+ plot builder for the optimization task.
+        /// </summary>
+        void PlotBuilderGDI_DoubleClick(object sender, EventArgs e)
+        {
+            ((FormMain)MdiParent).ShowDataState(null, ((OptimizationTask)experiment.Task).DrawDataStateOpt, false, true);
+        }
 
         /// <summary>
         /// Opens or refreshes the iteration pictures of the selected core. It acts only for
@@ -480,7 +502,7 @@ namespace ParaLab
                         }
                         break;
                     }
-                case ExperimentType.Real:
+                case ExperimentType.Cluster:
                     {
                         break;
                     }
@@ -795,9 +817,10 @@ namespace ParaLab
         private void groupBoxDataState_Paint(object sender, PaintEventArgs e)
         {
             // The optimization task draws with the GDI plot builder, and other tasks with the 3D
-            // builder. Both draw in the same inner rectangle as the plot control.
+            // builder. Both draw in the same inner rectangle as the plot control. A paint that comes
+            // after a new optimization task is set but before its GDI builder is made draws nothing.
             this.Cursor = Cursors.WaitCursor;
-            if (experiment.Task is OptimizationTask)
+            if (experiment.Task is OptimizationTask && plotBuilderGDI != null)
                 ((OptimizationTask)experiment.Task).DrawDataStateOpt(e.Graphics,
                     new Rectangle(5, 15, groupBoxDataState.Width - 10, groupBoxDataState.Height - 20), plotBuilderGDI,
                     experiment.Topology.SelectedCore);

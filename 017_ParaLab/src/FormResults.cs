@@ -8,11 +8,6 @@ using System.Windows.Forms;
 using NPlot;
 using NPlot.Windows;
 
-using ParaLabSDK;
-
-using DifferentialEquationTask;
-using OptimizationTask;
-
 namespace ParaLab
 {
     public partial class FormResults : Form
@@ -71,7 +66,7 @@ namespace ParaLab
             {
                 header = "";
                 pack = "";
-                if (exper.Topology.ExchangeType == DataExchangeType.Network)
+                if (exper.Topology.ExchangeType == DataExchangeType.Packages)
                 {
                     header = exper.Topology.PackageHeaderSize.ToString();
                     pack = exper.Topology.PackageFullSize.ToString();
@@ -235,8 +230,8 @@ namespace ParaLab
 
                 if (taskName == "" || taskName == exper.Task.TaskName)
                 {   
-                    if (!(exper.Task is DifferentialEquationTask.DifferentialEquationTask) &&
-                        !(exper.Task is OptimizationTask.OptimizationTask))
+                    if (!(exper.Task is DifferentialEquationTask) &&
+                        !(exper.Task is OptimizationTask))
                     {
                         taskName = exper.Task.TaskName;
 

@@ -1,0 +1,37 @@
+using System;
+using System.Windows.Forms;
+
+namespace ParaLab
+{
+    /// <summary>
+    /// Asks for the name of a new experiment; the name becomes the title of its window.
+    /// </summary>
+    public partial class FormExperimentName : Form
+    {
+        public FormExperimentName()
+        {
+            InitializeComponent();
+
+            textBoxName.Text = Properties.Resources.Experiment;
+        }
+
+        /// <summary>
+        /// The name typed by the user, without leading and trailing spaces.
+        /// </summary>
+        public string ExperimentName
+        {
+            get { return textBoxName.Text.Trim(); }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            // An empty name is replaced by the default one and the dialog stays open.
+            if (ExperimentName.Length == 0)
+            {
+                textBoxName.Text = Properties.Resources.Experiment;
+                Tools.ShowInvalidValueMessage();
+                DialogResult = DialogResult.None;
+            }
+        }
+    }
+}
