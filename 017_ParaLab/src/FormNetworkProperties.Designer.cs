@@ -127,6 +127,7 @@ namespace ParaLab
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Image = global::ParaLab.Properties.Resources.ButtonOKImage;
+            this.buttonOK.Text = "OK";
             this.buttonOK.Location = new System.Drawing.Point(19, 227);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(80, 48);
@@ -137,6 +138,7 @@ namespace ParaLab
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Image = global::ParaLab.Properties.Resources.ButtonCancelImage;
+            this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Location = new System.Drawing.Point(114, 227);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(95, 48);
@@ -146,6 +148,7 @@ namespace ParaLab
             // buttonHelp
             // 
             this.buttonHelp.Image = global::ParaLab.Properties.Resources.ButtonHelpImage;
+            this.buttonHelp.Text = "Help";
             this.buttonHelp.Location = new System.Drawing.Point(222, 227);
             this.buttonHelp.Name = "buttonHelp";
             this.buttonHelp.Size = new System.Drawing.Size(85, 48);

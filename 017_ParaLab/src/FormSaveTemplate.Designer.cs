@@ -49,6 +49,7 @@ namespace ParaLab
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Image = global::ParaLab.Properties.Resources.ButtonOKImage;
+            this.buttonOK.Text = "OK";
             this.buttonOK.Location = new System.Drawing.Point(23, 87);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(91, 47);
@@ -59,6 +60,7 @@ namespace ParaLab
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Image = global::ParaLab.Properties.Resources.ButtonCancelImage;
+            this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Location = new System.Drawing.Point(152, 87);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(92, 47);

@@ -164,6 +164,7 @@ namespace ParaLab
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Image = global::ParaLab.Properties.Resources.ButtonOKImage;
+            this.buttonOK.Text = "OK";
             this.buttonOK.Location = new System.Drawing.Point(30, 303);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(88, 48);
@@ -174,6 +175,7 @@ namespace ParaLab
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Image = global::ParaLab.Properties.Resources.ButtonCancelImage;
+            this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Location = new System.Drawing.Point(131, 303);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(94, 48);
@@ -183,6 +185,7 @@ namespace ParaLab
             // buttonHelp
             // 
             this.buttonHelp.Image = global::ParaLab.Properties.Resources.ButtonHelpImage;
+            this.buttonHelp.Text = "Help";
             this.buttonHelp.Location = new System.Drawing.Point(244, 303);
             this.buttonHelp.Name = "buttonHelp";
             this.buttonHelp.RightToLeft = System.Windows.Forms.RightToLeft.No;
