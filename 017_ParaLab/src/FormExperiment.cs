@@ -292,6 +292,10 @@ namespace ParaLab
             IterationPictures = new List<List<Bitmap>>();
             for (int i = 0; i < experiment.Topology.NumCores; i++)
                 IterationPictures.Add(new List<Bitmap>());
+            // An open pictures window is pointed at the new lists.
+            FormMain formMain = MdiParent as FormMain;
+            if (formMain != null && formMain.FormIterationPictures != null)
+                formMain.FormIterationPictures.Init(experiment.Topology.SelectedCore, IterationPictures);
 
 
             // Removing the handler before adding it keeps one subscription when the same task is
@@ -504,6 +508,13 @@ namespace ParaLab
                     }
                 case ExperimentType.Cluster:
                     {
+                        // No cluster is connected: the run stops at once with an error.
+                        if (!experiment.StartCluster())
+                        {
+                            IsNeedStop = true;
+                            MessageBox.Show(Properties.Resources.ClusterNotConnected, Properties.Resources.Error,
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                         break;
                     }
                 default:

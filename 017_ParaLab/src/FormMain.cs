@@ -201,6 +201,17 @@ namespace ParaLab
         #endregion
         #region Support methods
 
+        /// <summary>
+        /// The name of the task a method belongs to: the class directly below Task, under which
+        /// the constructor groups the methods.
+        /// </summary>
+        private static string GetTaskGroupName(Type type)
+        {
+            while (type.BaseType.Name != "Task")
+                type = type.BaseType;
+            return type.Name;
+        }
+
         private void CorrectMenuAndToolbar()
         {
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
@@ -562,6 +573,7 @@ namespace ParaLab
                         {
                             Experiments.Add(null);
                             Results.Add(null);
+                            experimentIndex = Experiments.Count - 1;
                         }
                         Experiments[experimentIndex] = experiment;
                         Results[experimentIndex] = runResults;
@@ -575,9 +587,9 @@ namespace ParaLab
                         }
 
                         //Создание дочернего окна эксперимента
-                        if (MdiChildren.Length == 0)
+                        if (formExperiment == null)
                         {
-                            formExperiment = new FormExperiment(0, experiment);
+                            formExperiment = new FormExperiment(experimentIndex, experiment);
                             formExperiment.MdiParent = this;
                             formExperiment.Show();
                         }
@@ -600,8 +612,7 @@ namespace ParaLab
             //Установка отметки для пункта меню текущей задачи
             foreach (ToolStripItem item in toolStripMenuItemTask.DropDownItems)
             {
-                Type taskBaseType = experiment.Task.GetType().BaseType;
-                if (item is ToolStripMenuItem && item.Name == "toolStripMenuItem" + taskBaseType.Name)
+                if (item is ToolStripMenuItem && item.Name == "toolStripMenuItem" + GetTaskGroupName(experiment.Task.GetType()))
                     formExperiment.MenuItemTask = (ToolStripMenuItem)item;
             }
 
@@ -720,7 +731,7 @@ namespace ParaLab
                 if (Array.IndexOf(experiment.Task.Topologies, experiment.Topology.GetType().Name) < 0)
                 {
                     //Выбор задачи по умолчанию
-                    string taskType = experiment.Task.GetType().BaseType.Name;
+                    string taskType = GetTaskGroupName(experiment.Task.GetType());
                     experiment.Task = null;
                     foreach (Type type in taskMethods[taskType])
                     {
@@ -1260,6 +1271,10 @@ namespace ParaLab
             formResults.ShowDialog();
             formResults.Dispose();
 
+            // Runs removed or cleared in the joint list are removed from the windows' results.
+            foreach (List<Experiment> windowResults in Results)
+                windowResults.RemoveAll(result => !experiments.Contains(result));
+
             if (formResults.RestoringExperiment == null)
                 return;
 
@@ -1289,11 +1304,13 @@ namespace ParaLab
             FormSaveTemplate formSaveTemplate = new FormSaveTemplate();
             formSaveTemplate.TemplateType = this.templateType;
             if (formSaveTemplate.ShowDialog() == DialogResult.OK)
+            {
                 this.templateType = formSaveTemplate.TemplateType;
-            formSaveTemplate.Dispose();
 
-            FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
-            template = (Experiment)Experiments[formExperiment.ExperimentIndex].Clone();
+                FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
+                template = (Experiment)Experiments[formExperiment.ExperimentIndex].Clone();
+            }
+            formSaveTemplate.Dispose();
         }
 
         private void toolStripMenuItemApplyTemplate_Click(object sender, EventArgs e)
@@ -1308,13 +1325,15 @@ namespace ParaLab
             if (this.FormIterationPictures != null)
                 this.FormIterationPictures.Close();
 
+            // Each window gets its own copy of the template's topology or task.
+            Experiment templateCopy = (Experiment)template.Clone();
             switch (this.templateType)
             {
                 case TemplateType.Topology:
-                    experiment.Topology = template.Topology;
+                    experiment.Topology = templateCopy.Topology;
                     break;
                 case TemplateType.Task:
-                    experiment.Task = template.Task;
+                    experiment.Task = templateCopy.Task;
                     break;
             }
 

@@ -266,7 +266,7 @@ namespace ParaLab
 
         private void toolStripMenuItemRestoreExperiment_Click(object sender, EventArgs e)
         {
-            RestoringExperiment = results[dataGridViewExperiments.SelectedRows[0].Index];
+            RestoringExperiment = results[Convert.ToInt32(dataGridViewExperiments.SelectedRows[0].Cells[0].Value) - 1];
             Close();
         }
 

@@ -61,8 +61,9 @@ namespace ParaLab
             this.minNumComputers = minNumComputers;
             this.maxNumComputers = maxNumComputers;
 
-            // This call matches the spinners to the button checked at creation. If none is
-            // checked, no branch applies and the designer defaults stay.
+            // The series starts by data count, the kind the getter falls back to; checking it
+            // matches the spinners to it through its CheckedChanged handler.
+            radioButtonDataCount.Checked = true;
             InitNumericUpDowns();
 		}
 

@@ -5,25 +5,33 @@ using Xunit;
 
 namespace ParaLab.Tests
 {
+    /// <summary>
+    /// The main window, started with the task assemblies of its folder (FormMainProbe).
+    /// </summary>
     public class FormMainTests
     {
-        [Fact]
-        public void FormMainGroupsTheMethodsUnderTheirTasksAndOrdersTheTaskMenu()
+        private static string[] RunProbe(string scenario)
         {
             string probe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ParaLab.Tests.exe");
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + probe + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + probe + "\" " + scenario);
             start.WorkingDirectory = Path.GetDirectoryName(probe);
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
-            start.RedirectStandardError = true;
-            string[][] lines;
             using (Process process = Process.Start(start))
             {
-                lines = process.StandardOutput.ReadToEnd().Split('\n')
-                    .Where(line => line.Trim().Length > 0).Select(line => line.Trim().Split(' ')).ToArray();
-                process.WaitForExit();
-                Assert.True(lines.Length > 0, process.StandardError.ReadToEnd());
+                string output = "";
+                System.Threading.Tasks.Task reading = System.Threading.Tasks.Task.Run(() => output = process.StandardOutput.ReadToEnd());
+                if (!process.WaitForExit(60000))
+                    process.Kill();
+                reading.Wait(5000);
+                return output.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
             }
+        }
+
+        [Fact]
+        public void FormMainGroupsTheMethodsUnderTheirTasksAndOrdersTheTaskMenu()
+        {
+            string[][] lines = RunProbe("menu").Select(line => line.Split(' ')).ToArray();
 
             Assert.Equal(7, lines.Length);
             Assert.Contains(new[] { "ArraySortTask", "BubbleArraySortTask,QuickArraySortTask,ShellArraySortTask" },
@@ -32,6 +40,30 @@ namespace ParaLab.Tests
                 lines.Select(line => new[] { line[0], line[2] }));
             double[] orders = lines.Select(line => double.Parse(line[1], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(orders.OrderBy(order => order), orders);
+        }
+
+        [Fact]
+        public void MethodDerivedFromAnotherMethodTicksItsTask()
+        {
+            Assert.Equal(new[] { "toolStripMenuItemArraySortTask" }, RunProbe("shell"));
+        }
+
+        [Fact]
+        public void CopiedTemplateLeavesEachWindowItsOwnTopology()
+        {
+            Assert.NotEqual(new[] { "3" }, RunProbe("template"));
+        }
+
+        [Fact]
+        public void ClusterRunStopsAtOnceWithAnError()
+        {
+            Assert.Equal(new[] { "message", "stopped" }, RunProbe("cluster"));
+        }
+
+        [Fact]
+        public void IterationPicturesFollowTheListsOfARestoredExperiment()
+        {
+            Assert.Equal(new[] { "1" }, RunProbe("pictures"));
         }
     }
 }

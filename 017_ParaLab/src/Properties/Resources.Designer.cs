@@ -81,6 +81,12 @@ namespace ParaLab.Properties {
             }
         }
         
+        internal static string ClusterNotConnected {
+            get {
+                return ResourceManager.GetString("ClusterNotConnected", resourceCulture);
+            }
+        }
+        
         internal static string Cluster {
             get {
                 return ResourceManager.GetString("Cluster", resourceCulture);
