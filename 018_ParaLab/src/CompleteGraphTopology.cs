@@ -1,7 +1,6 @@
 /*
- * Models a complete graph of 2 to 16 computers, where every computer is linked with every other,
- * and places them evenly on a circle around the area's centre, as the ring does. GetCoreLength
- * sizes a core cell so that about half the computers' footprints fit across each axis.
+ * Models a complete graph of 2 to 16 computers, where every computer is linked with every other;
+ * the computers are placed and sized on a circle as the ring places them.
  */
 using System;
 using System.Drawing;
@@ -9,7 +8,7 @@ using System.Drawing;
 namespace ParaLab
 {
     [Serializable]
-    public class CompleteGraphTopology : Topology
+    public class CompleteGraphTopology : RingTopology
     {
         public override string TopologyName
         {
@@ -65,6 +64,7 @@ namespace ParaLab
 
         public CompleteGraphTopology() : base()
         {
+            StandardNumComputers.Clear();
             StandardNumComputers.Add(2);
             StandardNumComputers.Add(4);
             StandardNumComputers.Add(8);
@@ -76,44 +76,5 @@ namespace ParaLab
         {
             return computer1 != computer2;
         }
-
-        #region расчет координат
-        public override void CalculateLocations(Rectangle rect)
-        {
-            Point center = new Point(rect.Width / 2, rect.Height / 2);
-            int rectSide = (rect.Width < rect.Height ? rect.Width : rect.Height);
-            // Leaves four cores of clearance inside the shorter side, but never goes below one
-            // computer width.
-            int radius = rectSide / 2 - GetCoreLength(rect) * 4;
-            if (radius <= GetCoreLength(rect) * GetMaxComputerWidthInCores())
-                radius = GetCoreLength(rect) * GetMaxComputerWidthInCores();
-            ComputerLocations.Clear();
-            for (int k = 0; k < NumComputers; k++)
-            {
-                int x = center.X + (int)(radius * Math.Cos(2.0 * Math.PI * k / NumComputers));
-                int y = center.Y + (int)(radius * Math.Sin(2.0 * Math.PI * k / NumComputers));
-                ComputerLocations.Add(new Point(x, y));
-            }
-        }
-        #endregion
-
-        #region length определяется по минимуму из width и height
-        public override int GetCoreLength(Rectangle rect)
-        {
-            double width = 0, height = 0;
-            double tmp = Math.Floor(NumComputers + 1.0) / 2.0;
-            if (NumComputers == 2)
-            {
-                width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * 2.0 + 5.0;
-                height = GetMaxComputerHeightInCores() + GetMargin() * 6.0 + 4.0;
-            }
-            else
-            {
-                width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * tmp + (tmp + 1.0) * 2.0;
-                height = (GetMaxComputerHeightInCores() + GetMargin() * 6.0) * tmp + (tmp + 1.0) * 2.0;
-            }
-            return Math.Min((int)(rect.Width / width), (int)(rect.Height / height));
-        }
-        #endregion
     }
 }
