@@ -744,10 +744,10 @@ namespace ParaLab
                             for (int i = 0; i < item2.Path.Count - 1; i++)
                                 graphicsBacks[item2.ComputerFrom].DrawLine(pen, item2.Path[i], item2.Path[i + 1]);
                         }
-                        // In highlighting mode each phase stays for 8 × TimeDataDelay
-                        // milliseconds, which is 400 ms by default.
-                        Thread.Sleep(TimeDataDelay * 8);
+                        // In highlighting mode each phase is shown (DoEvents puts it on the screen)
+                        // and stays for 8 × TimeDataDelay milliseconds, which is 400 ms by default.
                         Application.DoEvents();
+                        Thread.Sleep(TimeDataDelay * 8);
                         for (int j = 0; j < experiment.Topology.NumComputers; j++)
                             graphicsBacks[j].DrawImage(backScreens[j], 0, 0);
                     }
@@ -761,8 +761,8 @@ namespace ParaLab
                                 DataExchangeTools.HighlightPipe(graphicsBack, pen, item2.Path[i], item2.Path[i + 1],
                                 experiment.Topology.AreComputersLinked(item2.ComputerFrom, item2.ComputerTo));
                         }
-                        Thread.Sleep(TimeDataDelay * 8);
                         Application.DoEvents();
+                        Thread.Sleep(TimeDataDelay * 8);
                         graphicsBack.DrawImage(backScreen, 0, 0);
                     }
 
@@ -774,8 +774,8 @@ namespace ParaLab
                             for (int i = 0; i < item2.Path.Count - 1; i++)
                                 graphicsBacks[item2.ComputerTo].DrawLine(pen, item2.Path[i], item2.Path[i + 1]);
                         }
-                        Thread.Sleep(TimeDataDelay * 8);
                         Application.DoEvents();
+                        Thread.Sleep(TimeDataDelay * 8);
                         for (int j = 0; j < experiment.Topology.NumComputers; j++)
                             graphicsBacks[j].DrawImage(backScreens[j], 0, 0);
                     }
@@ -851,6 +851,17 @@ namespace ParaLab
             formMain.FormDataState.Refresh();
         }
 
+
+        /// <summary>
+        /// Refreshes the group boxes too: under Mono a form's Refresh repaints only its own
+        /// children, and the computers and the plots sit inside the two group boxes.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            groupBoxExperiment.Refresh();
+            groupBoxDataState.Refresh();
+        }
 
         #region Relocation
 

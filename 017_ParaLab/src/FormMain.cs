@@ -410,7 +410,7 @@ namespace ParaLab
             this.FormIterationPictures = new FormIterationPictures();
             this.FormIterationPictures.Init(core, iterationPictures);
             this.FormIterationPictures.FormClosed += new FormClosedEventHandler(FormIterationPictures_FormClosed);
-            this.FormIterationPictures.Show();
+            this.FormIterationPictures.Show(this);
         }
 
         public void ClearIterationPictures()
@@ -813,8 +813,10 @@ namespace ParaLab
                     formNumComputers.NumCores);
 
                 //Вывод сообщения об ошибке
-                if (formNumComputers.NumComputers != experiment.Topology.NumComputers)
-                    Tools.ShowInvalidValueMessage();
+                if (formNumComputers.NumComputers < experiment.Topology.NumComputers)
+                    Tools.ShowSmallValueMessage();
+                else if (formNumComputers.NumComputers > experiment.Topology.NumComputers)
+                    Tools.ShowLargeValueMessage();
             }
             formNumComputers.Dispose();
         }
@@ -1452,7 +1454,9 @@ namespace ParaLab
 
         private void toolStripMenuItemStepsMakeAll_Click(object sender, EventArgs e)
         {
-            runningExperiments.Add((FormExperiment)ActiveMdiChild);
+            FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
+            formExperiment.IsRunBySteps = false;
+            runningExperiments.Add(formExperiment);
             RunIterations(true);
         }
 
