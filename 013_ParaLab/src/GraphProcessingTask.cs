@@ -214,6 +214,9 @@ public abstract class GraphProcessingTask : Task
         {
             // снимаем любые эффекты выделения
             Graph.ClearSelection();
+            // A series sets DataCount directly; the graph then gets that many vertices.
+            if (Graph.NumVertices != DataCount)
+                Graph.MakeRandomGraph(DataCount);
         }
         public override List<Bitmap> GetIterationPictures(int core)
         {

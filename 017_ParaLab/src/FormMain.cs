@@ -668,6 +668,7 @@ namespace ParaLab
         {
             Bitmap bitmap = new Bitmap(ActiveMdiChild.Width, ActiveMdiChild.Height);
             ActiveMdiChild.DrawToBitmap(bitmap, new Rectangle(0, 0, ActiveMdiChild.Width, ActiveMdiChild.Height));
+            Tools.DrawControlsToBitmap(ActiveMdiChild, bitmap, Point.Empty);
             e.Graphics.DrawImage(bitmap, 0, 0);
         }
 
@@ -1091,7 +1092,9 @@ namespace ParaLab
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
             Experiment experiment = Experiments[formExperiment.ExperimentIndex];
 
-            toolStripMenuItemContinue.Enabled = (experiment.Task.Iteration != 0 && !experiment.Task.IsCompleted && !formExperiment.IsChanged);
+            // A recorded run is no longer marked completed, but its iterations are used up.
+            toolStripMenuItemContinue.Enabled = (experiment.Task.Iteration != 0 && experiment.Task.Iteration <= experiment.Task.MaxIterations &&
+                !experiment.Task.IsCompleted && !formExperiment.IsChanged);
         }
 
         private List<FormExperiment> runningExperiments = new List<FormExperiment>();
@@ -1104,7 +1107,9 @@ namespace ParaLab
                 return;
 
             runningExperiments.Add(formExperiment);
-            RunIterations(false);
+            // The run starts once this click is handled: under Mono a click on Stop is not taken
+            // while the run loop goes on inside a menu item's Click handler.
+            BeginInvoke(new Action(() => RunIterations(false)));
         }
 
         private void toolStripMenuItemRunInAll_Click(object sender, EventArgs e)
@@ -1117,15 +1122,13 @@ namespace ParaLab
                 childForm.IsRunSeries = false;
                 runningExperiments.Add(childForm);
             }
-            RunIterations(false);
-
-            isRunInAll = false;
+            BeginInvoke(new Action(() => { RunIterations(false); isRunInAll = false; }));
         }
 
         private void toolStripMenuItemContinue_Click(object sender, EventArgs e)
         {
             runningExperiments.Add((FormExperiment)ActiveMdiChild);
-            RunIterations(true);
+            BeginInvoke(new Action(() => RunIterations(true)));
         }
 
         private void toolStripMenuItemRunBySteps_Click(object sender, EventArgs e)
@@ -1457,7 +1460,7 @@ namespace ParaLab
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
             formExperiment.IsRunBySteps = false;
             runningExperiments.Add(formExperiment);
-            RunIterations(true);
+            BeginInvoke(new Action(() => RunIterations(true)));
         }
 
         private void toolStripMenuItemStepsClose_Click(object sender, EventArgs e)
@@ -1474,9 +1477,15 @@ namespace ParaLab
 
         private void toolStripMenuItemSeriesRun_Click(object sender, EventArgs e)
         {
+            BeginInvoke(new Action(RunSeries));
+        }
+
+        private void RunSeries()
+        {
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
             Experiment experiment = Experiments[formExperiment.ExperimentIndex];
 
+            isNeedStopSeries = false;
             FormSeriesProgress formSeriesProgress = new FormSeriesProgress(seriesDataCount.Count);
             formSeriesProgress.Show();
 

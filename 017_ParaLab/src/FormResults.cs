@@ -95,7 +95,9 @@ namespace ParaLab
                                      Math.Round(exper.Task.TimeAll, 2).ToString(),
                                      "" + exper.Task.IsSolved + "" };
 
-                rows.Add(row);
+                DataGridViewRow gridRow = new DataGridViewRow();
+                gridRow.CreateCells(dataGridViewExperiments, row);
+                rows.Add(gridRow);
                 number++;
             }
         }
@@ -266,6 +268,7 @@ namespace ParaLab
 
         private void toolStripMenuItemRestoreExperiment_Click(object sender, EventArgs e)
         {
+            if (dataGridViewExperiments.SelectedRows.Count == 0) return;
             RestoringExperiment = results[Convert.ToInt32(dataGridViewExperiments.SelectedRows[0].Cells[0].Value) - 1];
             Close();
         }
@@ -285,6 +288,7 @@ namespace ParaLab
         {
             Bitmap bmp = new Bitmap(Width, Height);
             DrawToBitmap(bmp, new Rectangle(0, 0, Width, Height));
+            Tools.DrawControlsToBitmap(this, bmp, Point.Empty);
             ev.Graphics.DrawImage(bmp, new Point(0, 0));
         }
 

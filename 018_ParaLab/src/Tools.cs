@@ -15,6 +15,24 @@ namespace ParaLab
     public static class Tools
     {
         /// <summary>
+        /// Draws the child controls of parent, and theirs in turn, onto bitmap at their places
+        /// (offset is parent's place on the bitmap). Mono's DrawToBitmap draws a control without
+        /// its children.
+        /// </summary>
+        public static void DrawControlsToBitmap(Control parent, Bitmap bitmap, Point offset)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control control = parent.Controls[i];
+                if (!control.Visible)
+                    continue;
+                Rectangle bounds = new Rectangle(offset.X + control.Left, offset.Y + control.Top, control.Width, control.Height);
+                control.DrawToBitmap(bitmap, bounds);
+                DrawControlsToBitmap(control, bitmap, bounds.Location);
+            }
+        }
+
+        /// <summary>
         /// Colours that tell cores or result series apart; index i gets entry i modulo the length.
         /// </summary>
         private static readonly Color[] standardColors =

@@ -99,6 +99,7 @@ namespace ParaLab.Tests
                         };
                         closer.Start();
                         Invoke(form, "toolStripMenuItemRunInActive_Click");
+                        Application.DoEvents();
                         Console.WriteLine("stopped");
                         break;
                     case "pictures":
