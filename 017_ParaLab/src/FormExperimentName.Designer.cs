@@ -52,7 +52,6 @@ namespace ParaLab
             this.buttonOK.Image = global::ParaLab.Properties.Resources.ButtonOKImage;
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.UseVisualStyleBackColor = true;
-            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
             // 
@@ -78,6 +77,7 @@ namespace ParaLab
             this.Name = "FormExperimentName";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormExperimentName_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -23,14 +23,15 @@ namespace ParaLab
             get { return textBoxName.Text.Trim(); }
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        private void FormExperimentName_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // An empty name is replaced by the default one and the dialog stays open.
-            if (ExperimentName.Length == 0)
+            // An empty name is replaced by the default one and cancelling the close keeps the
+            // dialog open.
+            if (DialogResult == DialogResult.OK && ExperimentName.Length == 0)
             {
                 textBoxName.Text = Properties.Resources.Experiment;
                 Tools.ShowInvalidValueMessage();
-                DialogResult = DialogResult.None;
+                e.Cancel = true;
             }
         }
     }
