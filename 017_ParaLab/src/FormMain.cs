@@ -310,6 +310,7 @@ namespace ParaLab
 
                     if (formExperiment.IsNeedStop)
                     {
+                        formExperiment.IsNeedStop = false;
                         foreach (FormExperiment otherFormExperiment in runningExperiments)
                             otherFormExperiment.IsNeedStop = false;
                         runningExperiments.Clear();

@@ -43,6 +43,24 @@ namespace ParaLab.Tests
             return formExperiment;
         }
 
+        /// <summary>
+        /// Closes each message box that opens, printing "message".
+        /// </summary>
+        private static void CloseMessages()
+        {
+            Timer closer = new Timer { Interval = 300 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    if (open.GetType().Name.Contains("MessageBox"))
+                    {
+                        Console.WriteLine("message");
+                        open.Close();
+                    }
+            };
+            closer.Start();
+        }
+
         [STAThread]
         static void Main(string[] args)
         {
@@ -83,24 +101,42 @@ namespace ParaLab.Tests
                         Console.WriteLine(form.Experiments[1].Topology.NumComputers);
                         break;
                     case "cluster":
-                        // A run of a Cluster experiment; the error message it shows is closed.
+                        // An Emulation run, a run of the same window as a Cluster experiment (the
+                        // error message it shows is closed), then an Emulation run again.
                         form.Show();
                         FormExperiment formCluster = AddExperiment(form, new RingTopology(), taskMethods["ArraySortTask"][0]);
-                        form.Experiments[0].Type = ExperimentType.Cluster;
-                        Timer closer = new Timer { Interval = 300 };
-                        closer.Tick += (sender, e) =>
+                        CloseMessages();
+                        foreach (ExperimentType type in new[] { ExperimentType.Emulation, ExperimentType.Cluster, ExperimentType.Emulation })
                         {
-                            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                                if (open.GetType().Name.Contains("MessageBox"))
-                                {
-                                    Console.WriteLine("message");
-                                    open.Close();
-                                }
+                            form.Experiments[0].Type = type;
+                            Invoke(form, "toolStripMenuItemRunInActive_Click");
+                            Application.DoEvents();
+                            Console.WriteLine("{0} {1}", type, form.Experiments[0].Task.IsCompleted ? "completed" : "stopped");
+                        }
+                        break;
+                    case "name":
+                        // New's name dialog: OK on an empty name, its message closed, then OK on a typed name.
+                        FormExperimentName formName = new FormExperimentName();
+                        Button buttonOK = (Button)formName.Controls["buttonOK"];
+                        int tick = 0;
+                        Timer user = new Timer { Interval = 300 };
+                        user.Tick += (sender, e) =>
+                        {
+                            if (++tick == 1)
+                            {
+                                formName.Controls["textBoxName"].Text = "";
+                                buttonOK.PerformClick();
+                            }
+                            else if (tick == 2)
+                            {
+                                Console.WriteLine("{0} {1}", formName.Visible, formName.ExperimentName);
+                                formName.Controls["textBoxName"].Text = "Alpha run";
+                                buttonOK.PerformClick();
+                            }
                         };
-                        closer.Start();
-                        Invoke(form, "toolStripMenuItemRunInActive_Click");
-                        Application.DoEvents();
-                        Console.WriteLine("stopped");
+                        CloseMessages();
+                        user.Start();
+                        Console.WriteLine("{0} {1}", formName.ShowDialog(), formName.ExperimentName);
                         break;
                     case "pictures":
                         // The pictures window open on a window whose experiment is restored from the results.

@@ -49,15 +49,21 @@ namespace ParaLab.Tests
         }
 
         [Fact]
-        public void CopiedTemplateLeavesEachWindowItsOwnTopology()
+        public void EmptyExperimentNameKeepsTheDialogOpenWithTheDefaultName()
         {
-            Assert.NotEqual(new[] { "3" }, RunProbe("template"));
+            Assert.Equal(new[] { "message", "True Experiment", "OK Alpha run" }, RunProbe("name"));
         }
 
         [Fact]
-        public void ClusterRunStopsAtOnceWithAnError()
+        public void CopiedTemplateLeavesEachWindowItsOwnTopology()
         {
-            Assert.Equal(new[] { "message", "stopped" }, RunProbe("cluster"));
+            Assert.Equal(new[] { "5" }, RunProbe("template"));
+        }
+
+        [Fact]
+        public void ClusterRunStopsAtOnceWithAnErrorAndTheNextRunGoesToTheEnd()
+        {
+            Assert.Equal(new[] { "Emulation completed", "message", "Cluster completed", "Emulation completed" }, RunProbe("cluster"));
         }
 
         [Fact]
