@@ -169,6 +169,7 @@ namespace ParaLab
             // Runs whether or not the picker was accepted. On cancel, the button keeps its old
             // colour, so the entry is rebuilt with the same name and colour.
             ColorTheme[key] = new ColorThemeElement(ColorTheme[key].Name, button.BackColor);
+            colorDialog.Dispose();
         }
     }
 }

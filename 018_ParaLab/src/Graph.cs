@@ -770,6 +770,7 @@ namespace ParaLab
                         g.DrawLine(edgePen,
                             resVertexLocations[i - minVertex].X, resVertexLocations[i - minVertex].Y,
                             resVertexLocations[j - minVertex].X, resVertexLocations[j - minVertex].Y);
+                        edgePen.Dispose();
                     }
                 }
             }
@@ -820,13 +821,15 @@ namespace ParaLab
             x -= cellWidth / 2;
             y -= cellHeight / 2;
 
-            g.FillEllipse(new SolidBrush(color), x, y, cellWidth, cellHeight);
+            using (SolidBrush brush = new SolidBrush(color))
+                g.FillEllipse(brush, x, y, cellWidth, cellHeight);
 
             if (isInEditor && (number >= 0))
             {
                 // The offset places the label roughly inside the dot; the number is only drawn in
                 // the editor and only when number is not negative.
-                g.DrawString(number.ToString(), new Font("Arial", 7), Brushes.White, x + 3, y + 2);
+                using (Font font = new Font("Arial", 7))
+                    g.DrawString(number.ToString(), font, Brushes.White, x + 3, y + 2);
             }
         }
 
@@ -887,8 +890,10 @@ namespace ParaLab
             arrowPoints[1] = new Point(pt.X + (int)(parallelVector.Y * 4), pt.Y - (int)(parallelVector.X * 4));
             arrowPoints[2] = new Point(pt.X - (int)(parallelVector.Y * 4), pt.Y + (int)(parallelVector.X * 4));
 
-            g.FillPolygon(new SolidBrush(colorTheme["SelectionColor"].Color), arrowPoints);
-            g.DrawPolygon(new Pen(colorTheme["DarkColor"].Color), arrowPoints);
+            using (SolidBrush brush = new SolidBrush(colorTheme["SelectionColor"].Color))
+                g.FillPolygon(brush, arrowPoints);
+            using (Pen pen = new Pen(colorTheme["DarkColor"].Color))
+                g.DrawPolygon(pen, arrowPoints);
         }
 
         // restore the selection arrays in recreate (deserialization) process

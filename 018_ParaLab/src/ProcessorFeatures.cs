@@ -87,9 +87,9 @@ namespace ParaLab
         /// <param name="core">The number of core to remove.</param>
         public void RemoveCore(int core)
         {
-            // An out-of-range number throws in the indexer before anything is removed. Cores after
-            // the removed one each move down one index.
-            cores.Remove(cores[core]);
+            // An out-of-range number throws before anything is removed. Cores after the removed
+            // one each move down one index.
+            cores.RemoveAt(core);
         }
 
         /// <summary>

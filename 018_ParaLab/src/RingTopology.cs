@@ -114,7 +114,7 @@ namespace ParaLab
             double width = 0, height = 0;
             // 2 because of the seam (one "normal" seam, another twice as much as "normal" because of service information seam)
             // filler here - space between plots
-            double tmp = Math.Floor(NumComputers + 1.0) / 2.0;
+            double tmp = Math.Floor((NumComputers + 1.0) / 2.0);
             if (NumComputers == 2)
             {
                 width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * 2.0 + 5.0;
