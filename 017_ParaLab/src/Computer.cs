@@ -381,7 +381,9 @@ namespace ParaLab
             {
                 Pen pinkThick = new Pen(Color.Magenta, 2);
                 pe.Graphics.DrawRectangle(pinkThick, coreLocations[topology.SelectedCore].X, coreLocations[topology.SelectedCore].Y, coreLength, coreLength);
+                pinkThick.Dispose();
             }
+            blueThin.Dispose();
 
             base.OnPaint(pe);
         }

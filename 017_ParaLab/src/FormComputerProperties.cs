@@ -77,6 +77,9 @@ namespace ParaLab
             try
             {
                 res = double.Parse(textBoxCoresPower.Text, CultureInfo.InvariantCulture);
+                // The invariant culture parses "NaN", which no range check below would catch.
+                if (Double.IsNaN(res))
+                    throw new FormatException();
             }
             catch
             {
@@ -122,6 +125,8 @@ namespace ParaLab
             try
             {
                 res = double.Parse(textBoxCoresPower.Text, CultureInfo.InvariantCulture);
+                if (Double.IsNaN(res))
+                    throw new FormatException();
             }
             catch
             {

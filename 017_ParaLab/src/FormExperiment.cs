@@ -779,6 +779,7 @@ namespace ParaLab
                         for (int j = 0; j < experiment.Topology.NumComputers; j++)
                             graphicsBacks[j].DrawImage(backScreens[j], 0, 0);
                     }
+                    pen.Dispose();
 
                     #endregion
                     break;
@@ -789,11 +790,15 @@ namespace ParaLab
 
 
 
-            // The Graphics objects from CreateGraphics are disposed here once every phase has
-            // finished.
+            // The Graphics objects from CreateGraphics and the snapshots are disposed here once
+            // every phase has finished.
             graphicsBack.Dispose();
+            backScreen.Dispose();
             for (int i = 0; i < experiment.Topology.NumComputers; i++)
+            {
                 graphicsBacks[i].Dispose();
+                backScreens[i].Dispose();
+            }
 
         }
 

@@ -126,6 +126,7 @@ namespace ParaLab
             {
                 Stream stream = openFileDialog.OpenFile();
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new ParaLabSerializationBinder();
                 try
                 {
                     Graph newGraph = (Graph)binaryFormatter.Deserialize(stream);

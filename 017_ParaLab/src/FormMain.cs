@@ -557,6 +557,7 @@ namespace ParaLab
                 {
                     Stream stream = openFileDialog.OpenFile();
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    binaryFormatter.Binder = new ParaLabSerializationBinder();
                     try
                     {
                         Experiment experiment = (Experiment)binaryFormatter.Deserialize(stream);
@@ -625,7 +626,7 @@ namespace ParaLab
             MainMenuStrip = menuStripMain;
 
             toolStripMenuItemGraphEditor.Enabled = experiment.Task.IsGraphProcessingTask;
-            toolStripMenuItemWayOffset.Enabled = experiment.Task.IsGraphProcessingTask;
+            toolStripMenuItemWayOffset.Enabled = experiment.Task.IsGraphProcessingTask && experiment.Task.MaxWayOffset > 0;
 
             toolStripButtonGraphEditor.Enabled = experiment.Task.IsGraphProcessingTask;
         }
@@ -671,6 +672,7 @@ namespace ParaLab
             ActiveMdiChild.DrawToBitmap(bitmap, new Rectangle(0, 0, ActiveMdiChild.Width, ActiveMdiChild.Height));
             Tools.DrawControlsToBitmap(ActiveMdiChild, bitmap, Point.Empty);
             e.Graphics.DrawImage(bitmap, 0, 0);
+            bitmap.Dispose();
         }
 
         private void toolStripMenuItemExit_Click(object sender, EventArgs e)
@@ -1432,6 +1434,7 @@ namespace ParaLab
         {
             FormAbout formAbout = new FormAbout();
             formAbout.ShowDialog();
+            formAbout.Dispose();
         }
 
         private void toolStripMenuItemStepsMake_Click(object sender, EventArgs e)

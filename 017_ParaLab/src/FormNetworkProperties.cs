@@ -79,6 +79,9 @@ namespace ParaLab
                 // with the small-value message, and '250' becomes 200 with the large-value
                 // message.
                 data = Double.Parse(textBoxLatency.Text, CultureInfo.InvariantCulture);
+                // The invariant culture parses "NaN", which no range check below would catch.
+                if (Double.IsNaN(data))
+                    throw new FormatException();
             }
             catch
             {
@@ -115,6 +118,8 @@ namespace ParaLab
             try
             {
                 data = Double.Parse(textBoxBandwidth.Text, CultureInfo.InvariantCulture);
+                if (Double.IsNaN(data))
+                    throw new FormatException();
             }
             catch
             {
@@ -154,6 +159,8 @@ namespace ParaLab
             try
             {
                 data = Double.Parse(textBoxLatency.Text, CultureInfo.InvariantCulture);
+                if (Double.IsNaN(data))
+                    throw new FormatException();
             }
             catch
             {
@@ -190,6 +197,8 @@ namespace ParaLab
             try
             {
                 data2 = Double.Parse(textBoxBandwidth.Text, CultureInfo.InvariantCulture);
+                if (Double.IsNaN(data2))
+                    throw new FormatException();
             }
             catch
             {

@@ -226,9 +226,14 @@ namespace ParaLab
 
             string taskName = "";
 
-            for (int i = 0; i < dataGridViewExperiments.SelectedRows.Count; i++)
+            // The rows of other tasks are deselected after the loop: deselecting changes the
+            // selection being walked and redraws the plot from the SelectionChanged handler.
+            DataGridViewRow[] selectedRows = new DataGridViewRow[dataGridViewExperiments.SelectedRows.Count];
+            dataGridViewExperiments.SelectedRows.CopyTo(selectedRows, 0);
+            List<DataGridViewRow> otherTaskRows = new List<DataGridViewRow>();
+            for (int i = 0; i < selectedRows.Length; i++)
             {
-                Experiment exper = (Experiment)results[Convert.ToInt32(dataGridViewExperiments.SelectedRows[i].Cells[0].Value) - 1].Clone();
+                Experiment exper = (Experiment)results[Convert.ToInt32(selectedRows[i].Cells[0].Value) - 1].Clone();
 
                 if (taskName == "" || taskName == exper.Task.TaskName)
                 {   
@@ -248,8 +253,10 @@ namespace ParaLab
                         plotSurface2D.Add(linePlot);
                     } 
                 }
-                else dataGridViewExperiments.Rows[dataGridViewExperiments.SelectedRows[i].Index].Selected = false;
+                else otherTaskRows.Add(selectedRows[i]);
             }
+            foreach (DataGridViewRow row in otherTaskRows)
+                row.Selected = false;
 
             if (plotSurface2D.XAxis1 != null) ((LinearAxis)plotSurface2D.XAxis1).LargeTickStep = abscissaType == AbscissaType.NumComputers ||
                                                                                                  abscissaType == AbscissaType.NumProcs || 
@@ -290,6 +297,7 @@ namespace ParaLab
             DrawToBitmap(bmp, new Rectangle(0, 0, Width, Height));
             Tools.DrawControlsToBitmap(this, bmp, Point.Empty);
             ev.Graphics.DrawImage(bmp, new Point(0, 0));
+            bmp.Dispose();
         }
 
         private void toolStripMenuItemRemoveExperiment_Click(object sender, EventArgs e)
@@ -329,6 +337,7 @@ namespace ParaLab
             Bitmap bmp = new Bitmap(plotSurface2D.Width, plotSurface2D.Height);
             plotSurface2D.DrawToBitmap(bmp, new Rectangle(0, 0, plotSurface2D.Width, plotSurface2D.Height));
             ev.Graphics.DrawImage(bmp, new Point(0, 0));
+            bmp.Dispose();
         }
 
         private void dataGridViewExperiments_SelectionChanged(object sender, EventArgs e)

@@ -92,6 +92,13 @@ namespace ParaLab.Tests
                 Assert.Equal(1, InvokeClosingMessages(form, "textBoxCoresPower_Leave"));
                 Assert.Equal(5, form.CoresPower);
             }
+            using (FormNetworkProperties form = new FormNetworkProperties())
+            {
+                form.NetworkLatency = 50;
+                form.Controls.Find("textBoxLatency", true)[0].Text = "NaN";
+                Assert.Equal(1, InvokeClosingMessages(form, "textBoxLatency_Leave"));
+                Assert.Equal(50, form.NetworkLatency);
+            }
             using (FormNumComputers form = new FormNumComputers(new RingTopology()))
             {
                 form.Controls.Find("textBoxNumComputers", true)[0].Text = "many";

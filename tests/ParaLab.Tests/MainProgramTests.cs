@@ -43,6 +43,7 @@ namespace ParaLab.Tests
             binaryFormatter.Serialize(stream, experiment);
             binaryFormatter.Serialize(stream, results);
             stream.Position = 0;
+            binaryFormatter.Binder = new ParaLabSerializationBinder();
             Experiment opened = (Experiment)binaryFormatter.Deserialize(stream);
             opened.RestoreAfterDeserialization();
             List<Experiment> openedResults = (List<Experiment>)binaryFormatter.Deserialize(stream);
@@ -54,6 +55,12 @@ namespace ParaLab.Tests
             Assert.Equal(experiment.Task.DataCount, opened.Task.DataCount);
             Assert.Single(openedResults);
             Assert.Equal("Saved", openedResults[0].Name);
+
+            // A file that holds objects of another class is refused.
+            stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new System.Collections.ArrayList { experiment });
+            stream.Position = 0;
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => binaryFormatter.Deserialize(stream));
         }
     }
 }
