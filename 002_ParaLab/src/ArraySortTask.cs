@@ -246,6 +246,7 @@ namespace ParaLab
 					// rises to half of rect.Height.
 					int line_y = rect.Bottom - data[index] * rect.Height / MaxDataItem;
 					g.DrawLine(pen, line_x, rect.Bottom, line_x, line_y);
+					pen.Dispose();
 				}
 			}
 		}
@@ -297,6 +298,7 @@ namespace ParaLab
 				// so they lie in 0..999 and a bar never fills the full height.
 				int line_y = drawData[index] * height / MaxDataItem;
 				g.DrawLine(pen, line_x, rect.Y + rect.Height, line_x, rect.Y + rect.Height - line_y);
+				pen.Dispose();
 			}
 		}
 

@@ -20,6 +20,7 @@ namespace ParaLab
         public override void Start()
         {
             preStart = true;
+            minimumIteration = 2;
             prevStepData = new int[DataCount];
             base.Start();
         }
@@ -252,6 +253,7 @@ namespace ParaLab
                                     Brushes.Black, 50, 106);
 
                 graphics.Dispose();
+                font.Dispose();
 
                 res.Add(flowerPicture);
             }
@@ -288,6 +290,7 @@ namespace ParaLab
                 SolidBrush brush;
                 brush = new SolidBrush(lightColor);
                 graphics.FillRectangle(brush, 131, 7, 7, 7);
+                brush.Dispose();
                 graphics.DrawString(Properties.Resources.CoreBlock + " " + core, font,
                                     Brushes.Black, 142, 5);
                 graphics.DrawRectangle(blackPen, 250, 6, 8, 8);
@@ -327,11 +330,14 @@ namespace ParaLab
 
 
                 DrawCoreData(graphics, new Rectangle(4, 66, 50, 30), core,
-                             lightColor, darkColor, prevStepData);
+                             lightColor, darkColor, data);
                 graphics.DrawString(Properties.Resources.AfterSwapingWithCore + " " + fromCore, font,
                                     Brushes.Black, 70, 80);
 
                 graphics.Dispose();
+                font.Dispose();
+                blackPen.Dispose();
+                brush.Dispose();
 
                 res.Add(flowerPicture);
             }

@@ -480,7 +480,7 @@ namespace ParaLab
 
             try
             {
-                Res = Double.Parse(textBoxEpsilon.Text, CultureInfo.InvariantCulture);
+                Res = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch 
             {
@@ -549,9 +549,13 @@ namespace ParaLab
             double Res = 0;
             bool errorMessageShown = false;
 
+            // Only confirmed values are checked; Cancel, Escape and the close box close at once.
+            if (DialogResult != DialogResult.OK)
+                return;
+
             try
             {
-                Res = Double.Parse(textBoxEpsilon.Text, CultureInfo.InvariantCulture);
+                Res = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch
             {

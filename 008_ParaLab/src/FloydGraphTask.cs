@@ -139,7 +139,6 @@ namespace ParaLab
                         {
                             Ways[i, j].Add(k);
                         }
-                        Ways[i, j].Add(Iteration - 1);
                         foreach (int k in Ways[Iteration - 1, j])
                         {
                             Ways[i, j].Add(k);
@@ -324,7 +323,8 @@ namespace ParaLab
                     }
                     sValue = sValue.Remove(sValue.Length - 2);
                 }
-                gr.DrawString(sValue, new Font("Arial", 8), Brushes.Black, 10, 10);
+                using (Font font = new Font("Arial", 8))
+                    gr.DrawString(sValue, font, Brushes.Black, 10, 10);
                 gr.Dispose();
                 pics.Add(pic);
             }
@@ -340,7 +340,7 @@ namespace ParaLab
         public override double GetParallelCalcTime(Topology topology)
         {
             return DataCount * DataCount * DataCount /
-                topology.NumCores * 0.001 / topology.GetCore(0).Power;
+                (double)topology.NumCores * 0.001 / topology.GetCore(0).Power;
         }
 
         public override double GetParallelExchangeTime(Topology topology)

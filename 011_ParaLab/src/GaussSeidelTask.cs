@@ -325,7 +325,8 @@ namespace ParaLab
                             // the strip progress.
                             caclulatedDotsPerCoreInAllDataState = Math.Max(partDotH * dotW, caclulatedDotsPerCoreInAllDataState);
                             Rectangle stateRect = new Rectangle(rect.Left, Convert.ToInt32(prevStateY), rect.Width, Convert.ToInt32(currStateY - prevStateY));
-                            g.FillRectangle(new SolidBrush(Tools.GetStandardColor(i)), stateRect);
+                            using (SolidBrush brush = new SolidBrush(Tools.GetStandardColor(i)))
+                                g.FillRectangle(brush, stateRect);
                             DrawCalcEmulationDots(g, stateRect, dotW, partDotH, calculatingProgressDataState, caclulatedDotsPerCoreInAllDataState);
                             prevStateY = currStateY;
                         }
@@ -406,6 +407,7 @@ namespace ParaLab
                     currCol = 0;
                 }
             }
+            b.Dispose();
         }
 
         private void DrawSquare(Graphics g, Point center, int width, int height, int x, int y, int i, int j)
@@ -421,7 +423,8 @@ namespace ParaLab
         {
             if (IsNeedDataVisualization)
             {
-                g.FillRectangle(new SolidBrush(Tools.GetStandardColor(core)), rect);
+                using (SolidBrush brush = new SolidBrush(Tools.GetStandardColor(core)))
+                    g.FillRectangle(brush, rect);
                 DrawCalcEmulationDots(g, rect, 3, 3, calculatingProgressCore, caclulatedDotsPerCore);
             }
         }
@@ -441,6 +444,7 @@ namespace ParaLab
             g.DrawString(Tools.MakeStringByTemplate(Resources.IterationPicturesComment, core, sequence[0], sequence[1]), font, Brushes.Black, 100, 50);
             
             g.Dispose();
+            font.Dispose();
             result.Add(static_img);                             
             return result;
         }

@@ -243,6 +243,7 @@ public abstract class GraphProcessingTask : Task
                 myFont, Brushes.Black, 120, 40);
 
             g.Dispose();
+            myFont.Dispose();
 
             res.Add(newPicture);
             return res;

@@ -99,6 +99,11 @@ namespace ParaLab
         protected GrishaginFunction GrishaginFunction;
 
         /// <summary>
+        /// One generator for all constraints, so constraints made in a quick loop differ
+        /// </summary>
+        private static readonly Random ConstraintRandom = new Random();
+
+        /// <summary>
         /// Запас для упрощения отрисовки
         /// </summary>
         protected double Reservation;
@@ -344,7 +349,7 @@ namespace ParaLab
         {
             Constraint constraint = new Constraint();
 
-            Random r = new Random();
+            Random r = ConstraintRandom;
 
             constraint.A = 0;
             constraint.B = 0;

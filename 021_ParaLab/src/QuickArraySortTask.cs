@@ -161,8 +161,9 @@ namespace ParaLab
                 for (int j = firstElem[baseIndex]; j <= lastElem[baseIndex]; ++j)
                     summ += data[j];
 
-                // An empty block at baseIndex (lastElem = firstElem - 1) makes this divisor zero.
-                pivotElements[i] = (int)(summ / ((int)lastElem[baseIndex] - (int)firstElem[baseIndex] + 1));
+                // An empty block at baseIndex (lastElem = firstElem - 1) is divided by one and gives
+                // the pivot 0.
+                pivotElements[i] = (int)(summ / Math.Max(1, (int)lastElem[baseIndex] - (int)firstElem[baseIndex] + 1));
             }
             // Collective MPI operation
             int iterNum = Convert.ToInt32(Math.Log(this.NumCores, 2));
@@ -329,7 +330,7 @@ namespace ParaLab
                 DrawCoreData(g, new Rectangle(4, 4, 50, 25), core, LightColor, DarkColor, prevStepData);
                 // Pivot line height is scaled to the 25-pixel block height relative to
                 // MaxDataItem.
-                g.DrawLine(new Pen(Color.Red), 58, 29, 58, 29 - 25 * (int)pivotElements[core] / MaxDataItem);
+                g.DrawLine(Pens.Red, 58, 29, 58, 29 - 25 * (int)pivotElements[core] / MaxDataItem);
                 g.DrawString(Resources.OrigDataBlockOnComputer, f, Brushes.Black, 70, 15);
                 additionalHeight = 50;
             }
@@ -352,7 +353,7 @@ namespace ParaLab
 
             if (Iteration <= MaxIterations)
             {
-                g.DrawLine(new Pen(Color.Red), 58, 29 + additionalHeight, 58, 29 + additionalHeight - 25 * (int)pivotElements[core] / MaxDataItem);
+                g.DrawLine(Pens.Red, 58, 29 + additionalHeight, 58, 29 + additionalHeight - 25 * (int)pivotElements[core] / MaxDataItem);
                 g.DrawString(Tools.MakeStringByTemplate(Resources.AfterSwapingWithComp, pairTo), f, Brushes.Black, 70, 15 + additionalHeight);
             }
             else
@@ -360,6 +361,7 @@ namespace ParaLab
 
             if (g != null)
                 g.Dispose();
+            f.Dispose();
 
             bitmaps.Add(b);
 

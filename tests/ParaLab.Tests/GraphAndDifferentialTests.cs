@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ParaLab.Tests
@@ -179,6 +181,34 @@ namespace ParaLab.Tests
                     Assert.InRange(u[i, j] - (u[i - 1, j] + u[i + 1, j] + u[i, j - 1] + u[i, j + 1]) / 4, -0.01, 0.01);
             if (boundary == BoundaryConditionsType.Arc)
                 Assert.Equal(25.0, u[0, 0], 9);
+        }
+
+        [Fact]
+        public void GaussSeidelPrecisionTakesACommaAsTheDecimalSeparator()
+        {
+            Topology topology;
+            Task task = Make(typeof(GaussSeidelTask), out topology);
+            DialogResult result = DialogResult.None;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                // Hands the open properties dialog over once and closes any message box it raises.
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        if (!(form is FormDifferentialEquationProperties))
+                            form.Close();
+                        else if (form.Controls.Find("textBoxEpsilon", true).Single().Text != "0,001")
+                        {
+                            form.Controls.Find("textBoxEpsilon", true).Single().Text = "0,001";
+                            ((Button)form.AcceptButton).PerformClick();
+                        }
+                };
+                timer.Start();
+                result = task.SetTaskProperties();
+            }
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(0.001, (double)typeof(DifferentialEquationTask).GetField("Epsilon", Hidden).GetValue(task));
         }
 
         [Fact]

@@ -67,6 +67,22 @@ namespace ParaLab.Tests
         }
 
         [Fact]
+        public void QuickSortOfEqualItemsSortsTheArray()
+        {
+            // The first split sends every item to the upper half, so the next group's first block
+            // is empty.
+            Topology topology;
+            Task task = MakeTask("QuickArraySortTask", out topology);
+            foreach (string name in new[] { "data", "origData" })
+            {
+                int[] items = (int[])typeof(ArraySortTask).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(task);
+                for (int i = 0; i < items.Length; i++)
+                    items[i] = 7;
+            }
+            RunAndCheckSorted(task, topology);
+        }
+
+        [Fact]
         public void BubbleSortOnAnOddNumberOfCoresSortsTheArray()
         {
             // Three cores: an odd count of odd-even iterations, and 500 items do not divide by 3.
