@@ -283,8 +283,9 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                // Parsed with the invariant culture, so the decimal separator is '.'.
-                value = Double.Parse(textBoxMethodParameter.Text, CultureInfo.InvariantCulture);
+                // Parsed with the invariant culture, so the decimal separator is '.'; a typed comma
+                // is taken as one too.
+                value = Double.Parse(textBoxMethodParameter.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {
@@ -318,7 +319,7 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                value = Double.Parse(textBoxReservation.Text, CultureInfo.InvariantCulture);
+                value = Double.Parse(textBoxReservation.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {
@@ -353,7 +354,7 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                value = Double.Parse(textBoxEpsilon.Text, CultureInfo.InvariantCulture);
+                value = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {
@@ -499,7 +500,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxMethodParameter.Text, CultureInfo.InvariantCulture);
+                doubleValue = Double.Parse(textBoxMethodParameter.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {
@@ -525,7 +526,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxReservation.Text, CultureInfo.InvariantCulture);
+                doubleValue = Double.Parse(textBoxReservation.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {
@@ -551,7 +552,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxEpsilon.Text, CultureInfo.InvariantCulture);
+                doubleValue = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception eValue)
             {

@@ -76,7 +76,7 @@ namespace ParaLab
             double res;
             try
             {
-                res = double.Parse(textBoxCoresPower.Text, CultureInfo.InvariantCulture);
+                res = double.Parse(textBoxCoresPower.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
                 // The invariant culture parses "NaN", which no range check below would catch.
                 if (Double.IsNaN(res))
                     throw new FormatException();
@@ -124,7 +124,7 @@ namespace ParaLab
             double res;
             try
             {
-                res = double.Parse(textBoxCoresPower.Text, CultureInfo.InvariantCulture);
+                res = double.Parse(textBoxCoresPower.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
                 if (Double.IsNaN(res))
                     throw new FormatException();
             }

@@ -91,6 +91,9 @@ namespace ParaLab.Tests
                 form.Controls.Find("textBoxCoresPower", true)[0].Text = "9";
                 Assert.Equal(1, InvokeClosingMessages(form, "textBoxCoresPower_Leave"));
                 Assert.Equal(5, form.CoresPower);
+                form.Controls.Find("textBoxCoresPower", true)[0].Text = "1,5";
+                Assert.Equal(0, InvokeClosingMessages(form, "textBoxCoresPower_Leave"));
+                Assert.Equal(1.5, form.CoresPower);
             }
             using (FormNetworkProperties form = new FormNetworkProperties())
             {
