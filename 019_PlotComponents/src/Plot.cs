@@ -137,9 +137,7 @@ namespace PlotComponents
         /// </summary>
         private void UpdateColors()
         {
-            // Both bounds are shared by the line and triangle passes and are not reset in between,
-            // so the triangles are shaded over the Z range of the lines and the triangles
-            // together.
+            // Both bounds are found first for the lines, then again for the triangles alone.
             float minZ = float.MaxValue;
             // float.MinValue is the most negative finite float, so any finite Z replaces it.
             float maxZ = float.MinValue;
@@ -191,10 +189,10 @@ namespace PlotComponents
                 VertexBufferLines.SetData(VerticesLines, 0, LockFlags.None);
 
             // for surface patches, find the minimum and maximum Z-values
+            minZ = float.MaxValue;
+            maxZ = float.MinValue;
             for (int i = 0; i < VerticesFrontTriangles.Length; i++)
             {
-                // minZ and maxZ may already hold the line extremes at this point. See the note at
-                // their declaration.
                 if (!float.IsInfinity(VerticesFrontTriangles[i].Z))
                 {
                     if (VerticesFrontTriangles[i].Z < minZ)

@@ -632,19 +632,34 @@ namespace PlotComponents
 				}
 			}
 
-			// All-flat data or no plots at all leaves max at or below min, so the range is widened
-			// by one unit each way; with no plots the limits remain float.MaxValue and
-			// float.MinValue before this step.
+			// An axis with no finite coordinate (no plots at all) keeps float.MaxValue and
+			// float.MinValue, so it takes the default range; all-flat data leaves max at min, so
+			// the range is widened by one unit each way.
+			if(maxX < minX)
+			{
+				minX = -1; maxX = 1;
+			}
+
 			if(maxX - minX <= 0.0000000001f)
 			{
 				minX--;
 				maxX++;
 			}
 
+			if(maxY < minY)
+			{
+				minY = -1; maxY = 1;
+			}
+
 			if(maxY - minY <= 0.0000000001f)
 			{
 				minY--;
 				maxY++;
+			}
+
+			if(maxZ < minZ)
+			{
+				minZ = -1; maxZ = 1;
 			}
 
 			if(maxZ - minZ <= 0.0000000001f)
@@ -817,9 +832,9 @@ namespace PlotComponents
 			CustomVertex.PositionColored[] verticesPoints = null;
 			CustomVertex.PositionColored[] verticesLines = null;
 			CustomVertex.PositionNormalColored[] verticesFrontTriangles = null;
-			// Encoding.Default is the system ANSI code page, while SavePlotToFile writes with the
-			// StreamWriter default of UTF-8, so non-ASCII names may not survive a save and reload.
-			System.IO.StreamReader fin = new System.IO.StreamReader(fileName, System.Text.Encoding.Default);
+			// The file is read whole as UTF-8, as SavePlotToFile writes it, so it is closed again
+			// even when a line below fails to parse.
+			System.IO.TextReader fin = new System.IO.StringReader(System.IO.File.ReadAllText(fileName, System.Text.Encoding.UTF8));
 			Plot plot = null;
 
 			string line = "";
@@ -895,10 +910,10 @@ namespace PlotComponents
 			// во входном файле присутствует дополнительная строка "<Name>"
 			string name = "";
 			// This reads and discards the opening tag line; the content then runs until a line
-			// exactly equal to the closing tag.
+			// exactly equal to the closing tag, and a file that ends before it is refused.
 			line = fin.ReadLine();
 			// цикл на считывание имени объекта из входного файла
-			while((line = fin.ReadLine()) != "</Name>")
+			while((line = fin.ReadLine() ?? throw new System.IO.EndOfStreamException()) != "</Name>")
 			{
 				// Lines are joined with "\n" whatever the newline style of the file, and the
 				// leading separator is trimmed afterwards.
@@ -912,7 +927,7 @@ namespace PlotComponents
 			string formulas = "";
 			line = fin.ReadLine();
 			// цикл на считывание формул объекта из входного файла
-			while((line = fin.ReadLine()) != "</Formulas>")
+			while((line = fin.ReadLine() ?? throw new System.IO.EndOfStreamException()) != "</Formulas>")
 			{
 				formulas += "\n" + line;
 			}
@@ -924,7 +939,7 @@ namespace PlotComponents
 			string notes = "";
 			line = fin.ReadLine();
 			// цикл на считывание примечаний объекта из входного файла
-			while((line = fin.ReadLine()) != "</Notes>")
+			while((line = fin.ReadLine() ?? throw new System.IO.EndOfStreamException()) != "</Notes>")
 			{
 				notes += "\n" + line;
 			}
@@ -933,7 +948,7 @@ namespace PlotComponents
 			plot.Information.Notes = notes;
 
 			// The plot is added under the name read from the file, so a clash with an existing
-			// name throws before the reader is closed.
+			// name throws here.
 			AddPlot(plot);
 
 			fin.Close();
@@ -945,9 +960,9 @@ namespace PlotComponents
 		/// <param name="fileName">Имя файла.</param>
 		public void SavePlotToFile(string plotName, string fileName)
 		{
-			System.IO.StreamWriter fout = new System.IO.StreamWriter(fileName);
-
 			Plot plot = plots[plotName];
+
+			System.IO.StreamWriter fout = new System.IO.StreamWriter(fileName);
 
 			// The writer uses the current culture for floats, matching float.Parse in
 			// AddPlotFromFile only when both run under the same culture.
@@ -1081,8 +1096,13 @@ namespace PlotComponents
 		/// <param name="constraintName">Имя ограничения.</param>
 		public void RemoveConstraint(string constraintName)
 		{
-			// Removing a constraint only drops its texture from drawing; the effect already
-			// applied to plots is not undone here, and the texture is not disposed.
+			// Removing a constraint drops its texture from drawing and disposes it; the effect
+			// already applied to plots is not undone here.
+			PlotConstraint plotConstraint;
+			if(constraints.TryGetValue(constraintName, out plotConstraint))
+			{
+				plotConstraint.Texture.Dispose();
+			}
 			constraints.Remove(constraintName);
 
 			this.Invalidate();
@@ -1092,6 +1112,10 @@ namespace PlotComponents
 		/// </summary>
 		public void RemoveAllConstraints()
 		{
+			foreach(PlotConstraint pc in constraints.Values)
+			{
+				pc.Texture.Dispose();
+			}
 			constraints.Clear();
 
 			this.Invalidate();
@@ -1101,11 +1125,9 @@ namespace PlotComponents
 		/// </summary>
 		public void ResetCamera()
 		{
-			// The limits return to the defaults, so the view no longer fits the plots until
-			// CalculateLimits runs again.
-			minX = -1; maxX = 1;
-			minY = -1; maxY = 1;
-			minZ = -1; maxZ = 1;
+			// The limits are found again from the plots, so the view fits them and the 2-D axes
+			// follow.
+			CalculateLimits();
 
 			switch(PlotType)
 			{
@@ -1175,8 +1197,10 @@ namespace PlotComponents
 				// Six pretransformed line segments in pixel coordinates: the X axis with a
 				// 10-pixel arrowhead, then the Y axis with its own.
 				CustomVertex.TransformedColored[] verticesAxises = new CustomVertex.TransformedColored[12];
-				// A new Direct3D font is created on every call and not disposed here.
-				Microsoft.DirectX.Direct3D.Font font = new Microsoft.DirectX.Direct3D.Font(device, new System.Drawing.Font("Arial", 10));
+				// A new Direct3D font is created on every call and disposed, with its GDI font, after
+				// the text is drawn.
+				System.Drawing.Font gdiFont = new System.Drawing.Font("Arial", 10);
+				Microsoft.DirectX.Direct3D.Font font = new Microsoft.DirectX.Direct3D.Font(device, gdiFont);
 
 				verticesAxises[0].Position = new Vector4(0, axisY, 0, 1);
 				verticesAxises[0].Color = AxisesColor.ToArgb();
@@ -1215,6 +1239,9 @@ namespace PlotComponents
 				{
 					font.DrawText(null, "0", (int)axisX + 7, (int)axisY + 5, AxisesColor);
 				}
+
+				font.Dispose();
+				gdiFont.Dispose();
 			}
 			else
 			{
@@ -1260,8 +1287,12 @@ namespace PlotComponents
 				Matrix.Translation(1, -1, -1) *
 				Matrix.Translation(0, 0.1f, -0.1f) *
 				temporaryMatrix;
-				// A text mesh is built from a new font on every frame and not disposed here.
-				Mesh.TextFromFont(device, new System.Drawing.Font("Times", 10), "X", 0.001f, 0.1f).DrawSubset(0);
+				// A text mesh is built for each name on every frame and disposed after drawing, and
+				// the font after the last one.
+				System.Drawing.Font textFont = new System.Drawing.Font("Times", 10);
+				Mesh textMesh = Mesh.TextFromFont(device, textFont, "X", 0.001f, 0.1f);
+				textMesh.DrawSubset(0);
+				textMesh.Dispose();
 
 				// Y axis name
 				device.Transform.World = Matrix.Scaling(0.3f, 0.3f, 0.3f) *
@@ -1269,7 +1300,9 @@ namespace PlotComponents
 				Matrix.Translation(-1, 1, -1) *
 				Matrix.Translation(-0.1f, 0, -0.1f) *
 				temporaryMatrix;
-				Mesh.TextFromFont(device, new System.Drawing.Font("Times", 10), "Y", 0.001f, 0.1f).DrawSubset(0);
+				textMesh = Mesh.TextFromFont(device, textFont, "Y", 0.001f, 0.1f);
+				textMesh.DrawSubset(0);
+				textMesh.Dispose();
 
 				// Z axis name
 				device.Transform.World = Matrix.Translation(-(minX + maxX) / 2f, -(minY + maxY) / 2f, -(minZ + maxZ) / 2f) *
@@ -1285,7 +1318,10 @@ namespace PlotComponents
 				Matrix.Translation(-1, -1, 1) *
 				Matrix.Translation(-0.1f, 0.1f, 0) *
 				temporaryMatrix;
-				Mesh.TextFromFont(device, new System.Drawing.Font("Times", 10), "Z", 0.001f, 0.1f).DrawSubset(0);
+				textMesh = Mesh.TextFromFont(device, textFont, "Z", 0.001f, 0.1f);
+				textMesh.DrawSubset(0);
+				textMesh.Dispose();
+				textFont.Dispose();
 			}
 		}
 		/// <summary>
@@ -1401,7 +1437,8 @@ namespace PlotComponents
 		{
 			if(PlotType == PlotType.TwoDimensional)
 			{
-				Microsoft.DirectX.Direct3D.Font font = new Microsoft.DirectX.Direct3D.Font(device, new System.Drawing.Font("Arial", 8));
+				System.Drawing.Font gdiFont = new System.Drawing.Font("Arial", 8);
+				Microsoft.DirectX.Direct3D.Font font = new Microsoft.DirectX.Direct3D.Font(device, gdiFont);
 
 				// шаг по оси X
 				float stepX = ((40f / this.Width) * (maxX - minX));
@@ -1465,6 +1502,9 @@ namespace PlotComponents
 					tempY += 40f;
 					valueY -= stepY;
 				}
+
+				font.Dispose();
+				gdiFont.Dispose();
 			}
 		}
 		/// <summary>
@@ -1602,7 +1642,7 @@ namespace PlotComponents
 			// The blend factors are always set but only take effect when alpha blending is on,
 			// i.e. in 3-D with TransparentSurfaces.
 			device.RenderState.SourceBlend = Blend.SourceAlpha;
-			device.RenderState.DestinationBlend = Blend.DestinationAlpha;
+			device.RenderState.DestinationBlend = Blend.InvSourceAlpha;
 
 			k = 0;
 			while(k < plots.Values.Count)

@@ -144,7 +144,7 @@ namespace Microsoft.DirectX.Direct3D
     [Flags] public enum CreateFlags { SoftwareVertexProcessing = 32, HardwareVertexProcessing = 64 }
     public enum LightType { Directional = 3 }
     public enum Cull { None = 1, Clockwise = 2, CounterClockwise = 3 }
-    public enum Blend { SourceAlpha = 5, DestinationAlpha = 7 }
+    public enum Blend { SourceAlpha = 5, InvSourceAlpha = 6, DestinationAlpha = 7 }
     public enum PrimitiveType { PointList = 1, LineList = 2, TriangleList = 4 }
     [Flags] public enum ClearFlags { Target = 1, ZBuffer = 2 }
     [Flags] public enum SpriteFlags { None = 0, AlphaBlend = 16 }
@@ -301,6 +301,8 @@ namespace Microsoft.DirectX.Direct3D
     public class Texture
     {
         public static Texture FromBitmap(Device device, Bitmap image, Usage usage, Pool pool) { return new Texture(); }
+
+        public void Dispose() { }
     }
 
     public class Font
@@ -308,6 +310,7 @@ namespace Microsoft.DirectX.Direct3D
         public Font(Device device, System.Drawing.Font font) { }
 
         public void DrawText(Sprite sprite, string text, int x, int y, Color color) { }
+        public void Dispose() { }
     }
 
     public class Sprite : IDisposable
@@ -327,5 +330,6 @@ namespace Microsoft.DirectX.Direct3D
         public static Mesh TextFromFont(Device device, System.Drawing.Font font, string text, float deviation, float extrusion) { return new Mesh(); }
 
         public void DrawSubset(int attributeID) { }
+        public void Dispose() { }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using PlotComponents;
 using Xunit;
@@ -44,6 +47,65 @@ namespace ParaLab.Tests
                 Assert.True(builder.IsExistingPlot("Strip"));
                 builder.RemovePlot("Strip");
                 Assert.False(builder.IsExistingPlot("Strip"));
+            }
+        }
+
+        [Fact]
+        public void LoadingSavedPlotWithoutClosingNotesTagFailsInsteadOfReadingForever()
+        {
+            string path = Path.GetTempFileName();
+            using (PlotBuilder builder = new PlotBuilder())
+            {
+                Plot plot = Triangulator.SurfaceValueArray(new double[,] { { 1, 2 }, { 3, 5 } }, 0, 1, 0, 1);
+                plot.Information.Name = "Saved";
+                builder.AddPlot(plot);
+                builder.SavePlotToFile("Saved", path);
+                builder.RemovePlot("Saved");
+                File.WriteAllLines(path, File.ReadAllLines(path).Where(line => line != "</Notes>"));
+
+                var load = System.Threading.Tasks.Task.Run(() => builder.AddPlotFromFile(path));
+                Assert.True(((IAsyncResult)load).AsyncWaitHandle.WaitOne(10000), "the load does not end");
+                Assert.IsType<EndOfStreamException>(load.Exception.InnerException);
+                Assert.False(builder.IsExistingPlot("Saved"));
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ConstraintAfterTheLastPlotIsRemovedCoversTheDefaultRange()
+        {
+            using (PlotBuilder builder = new PlotBuilder())
+            {
+                Plot plot = Triangulator.SurfaceValueArray(new double[,] { { 1, 2 }, { 3, 5 } }, 0, 4, 0, 4);
+                plot.Information.Name = "Last";
+                builder.AddPlot(plot);
+                builder.RemovePlot("Last");
+                List<double> xs = new List<double>(), ys = new List<double>();
+
+                builder.AddConstraint("c", (x, y) => { xs.Add(x); ys.Add(y); return -1; });
+
+                Assert.Equal(-1, xs.Min());
+                Assert.Equal(-1, ys.Min());
+                Assert.InRange(xs.Max(), 0.99, 1);
+                Assert.InRange(ys.Max(), 0.99, 1);
+            }
+        }
+
+        [Fact]
+        public void ResetCameraKeepsTheLimitsOfThePlots()
+        {
+            using (PlotBuilder builder = new PlotBuilder())
+            {
+                Plot plot = Triangulator.SurfaceValueArray(new double[,] { { 1, 2 }, { 3, 5 } }, 0, 4, 0, 4);
+                plot.Information.Name = "Wide";
+                builder.AddPlot(plot);
+                builder.ResetCamera();
+                List<double> xs = new List<double>();
+
+                builder.AddConstraint("c", (x, y) => { xs.Add(x); return -1; });
+
+                Assert.Equal(0, xs.Min());
+                Assert.InRange(xs.Max(), 3.9, 4);
             }
         }
     }
