@@ -126,6 +126,7 @@ namespace ParaLab
                         g.FillRectangle(blackBrush, startX, startY + cellSide * MeshTopology.GetRowByCore(selectedCore, NumComputers, NumCores), cellSide, cellSide);
                     }
             }
+            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose(); grayBrush.Dispose();
         }
 
         //отрисовка данных процессорного ядра
@@ -168,6 +169,7 @@ namespace ParaLab
             // The vector block a core uses is indexed by its column, matching the column of its
             // matrix block.
             g.FillRectangle(blackBrush, startX + cellSide * (Side + 1), startY + cellSide * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)), cellSide, cellSide);
+            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose();
 
         }
 
@@ -175,6 +177,10 @@ namespace ParaLab
         override public List<Bitmap> GetIterationPictures(int core)
         {
             List<Bitmap> res = new List<Bitmap>();
+
+            // Cores outside the mesh get an empty list.
+            if (!MeshTopology.IsCoreInMesh(core, NumComputers, NumCores))
+                return res;
 
             Bitmap iterPicture = new Bitmap(400, 70);
             Graphics g = Graphics.FromImage(iterPicture);
@@ -187,11 +193,6 @@ namespace ParaLab
             Font font = new Font("Arial", 8);
             // The block grid is 50 pixels high whatever the value of Side.
             float cellSize = (float)50 / Side;
-
-            // This check comes after the bitmap and brushes are created, so cores outside the mesh
-            // get an empty list.
-            if (!MeshTopology.IsCoreInMesh(core, NumComputers, NumCores))
-                return res;
 
             if (Iteration == 2)
             {
@@ -215,7 +216,7 @@ namespace ParaLab
                     g.DrawRectangle(drawPen, 90, 5 + r * cellSize, cellSize, cellSize);
                 }
 
-                g.FillRectangle(blackBrush, 90, 5 + cellSize * (MeshTopology.GetRowByCore(core, NumComputers, NumCores)),
+                g.FillRectangle(blackBrush, 90, 5 + cellSize * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
                                           cellSize, cellSize);
 
                 g.DrawString("=", font, Brushes.Black, 125, 25);
@@ -257,6 +258,7 @@ namespace ParaLab
             }
 
             g.Dispose();
+            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose(); grayBrush.Dispose(); font.Dispose();
             res.Add(iterPicture);
 
             return res;

@@ -151,6 +151,7 @@ namespace ParaLab
                         g.FillRectangle(brushDark, intX0, intY0 + selectedCore * dCellSize, dCellWidth, dCellSize);
                     }
                 }
+                pen.Dispose(); brush.Dispose(); brushDark.Dispose(); brushMid.Dispose();
             }
         }
 
@@ -191,6 +192,7 @@ namespace ParaLab
 
                 // The element of the vector that matches this core's column block is highlighted.
                 g.FillRectangle(brushDark, intX0 + dCellSize * (NumCores + 1), intY0 + core * dCellSize, dCellSize, dCellSize);
+                pen.Dispose(); brush.Dispose(); brushDark.Dispose();
             }
         }
 
@@ -254,6 +256,7 @@ namespace ParaLab
             }
 
             g.Dispose();
+            pen.Dispose(); brush.Dispose(); brushDark.Dispose(); brushMid.Dispose(); f.Dispose();
             pictures.Add(bmp);
             return pictures;
         }

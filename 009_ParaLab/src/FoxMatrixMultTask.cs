@@ -179,7 +179,8 @@ namespace ParaLab
 
       Bitmap image = new Bitmap(width, height);
       Graphics g = Graphics.FromImage(image);
-      g.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 0)), 0, 0, width, height);
+      using (Brush fillBrush = new SolidBrush(Color.FromArgb(255, 255, 0)))
+        g.FillRectangle(fillBrush, 0, 0, width, height);
       g.DrawRectangle(Pens.Black, 0, 0, width - 1, height - 1);
       g.DrawLine(Pens.Black, 0, 0, 8, 4);
       g.DrawLine(Pens.Black, width, 0, width - 8, 4);
@@ -199,7 +200,8 @@ namespace ParaLab
       {
         text = "B" + u + v;
       }
-      g.DrawString(text, new Font("Arial", 10), Brushes.Black, 7, 0);
+      using (Font font = new Font("Arial", 10))
+        g.DrawString(text, font, Brushes.Black, 7, 0);
       
       g.Dispose();
 
@@ -294,7 +296,9 @@ namespace ParaLab
         // рисуем оставшиеся обычным цветом
         for (int i = end + 1; i < start + Side; ++i)
           g.DrawString(strings[i % Side], font, Brushes.Black, partsWidth[i % Side], widthOffset);
+        font.Dispose();
       }
+      pen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); selectionBrush.Dispose();
     }
     #endregion // Работа с иллюстрацией к алгоритму
 
@@ -371,6 +375,7 @@ namespace ParaLab
         g.FillRectangle(selectionBrush, rect.X + blockSide * j2, rect.Y + blockSide * i2,
           blockSide, blockSide);
       }
+      pen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); selectionBrush.Dispose();
     }
 
     /// <summary>

@@ -182,7 +182,7 @@ namespace ParaLab
                 for (int j = 0; j < core; j++)
                     ExchangePairs.Add(new DataExchangePair(core, core - j - 1, 1));
 
-                if (Iteration != 2 * DataCount - 1)
+                if (Iteration != 2 * DataCount)
                     CalculateStepTimeDataExchange(topology);
 
 
@@ -228,6 +228,7 @@ namespace ParaLab
                         else
                             g.FillRectangle(sb2, shiftX + col * k, shiftY + row * k, k, k);
                     }
+                sb1.Dispose(); sb2.Dispose();
             }        
         }
 
@@ -255,6 +256,7 @@ namespace ParaLab
                         else
                             g.FillRectangle(sb2, shiftX + col * k, shiftY + r * k, k, k);
                     }
+                pen.Dispose(); sb1.Dispose(); sb2.Dispose();
             }
         }
 
@@ -352,6 +354,7 @@ namespace ParaLab
                 bitmaps.Add(bitmap);
             }
 
+            pen.Dispose(); sb1.Dispose(); sb2.Dispose(); font.Dispose();
             return bitmaps;
         }
 

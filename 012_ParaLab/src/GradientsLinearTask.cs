@@ -184,8 +184,8 @@ namespace ParaLab
             }
 
             Iteration++;
-            // Uses > rather than >=, so the last step runs with Iteration equal to DataCount, one
-            // step past MaxIterations.
+            // Iteration starts at 1, so the task completes after DataCount steps, the last one
+            // run with Iteration equal to DataCount.
             IsCompleted = Iteration > MaxIterations;
         }
 
@@ -261,6 +261,7 @@ namespace ParaLab
                 g.DrawString(Properties.Resources.Legend2, font, Brushes.Black, diagramWidth + 20, height - 5);
                 g.FillRectangle(brush1, diagramWidth + 120, height - 3, 20, 8);
                 g.DrawString(Properties.Resources.Legend3, font, Brushes.Black, diagramWidth + 140, height - 5);
+                pen1.Dispose(); pen2.Dispose(); brush1.Dispose(); brush2.Dispose(); brush3.Dispose(); font.Dispose();
             }
         }
 
@@ -302,6 +303,7 @@ namespace ParaLab
 
                 g.DrawRectangle(pen1, diagramWidth, diagramHeight, width, height);
                 g.DrawString(max.ToString("F3"), font, Brushes.Black, diagramWidth + (width - labelSize.Width) / 2, diagramHeight + (height - labelSize.Height) / 2);
+                pen1.Dispose(); brush1.Dispose(); font.Dispose();
             }
         }
 
@@ -319,12 +321,14 @@ namespace ParaLab
             {
                 Bitmap bitmap = new Bitmap(400, 50);
                 Graphics g = Graphics.FromImage(bitmap);
+                Font font = new Font("Arial", 8);
                 g.DrawString(
                     Properties.Resources.MatrixVectorMultiplication + "\n" +
                     "(" + Properties.Resources.RowwiseDecomposition + ")",
-                    new Font("Arial", 8),
+                    font,
                     Brushes.Black, 10, 15);
                 g.Dispose();
+                font.Dispose();
 
                 result.Add(bitmap);
             }

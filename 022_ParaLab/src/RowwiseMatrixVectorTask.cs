@@ -224,6 +224,7 @@ namespace ParaLab
                         g.DrawRectangle(lightPen, left, top + k * size, size >= 15 ? size : 15, size);
                     }
 
+                    lightPen.Dispose(); darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
                     return;
                 }
 
@@ -239,6 +240,7 @@ namespace ParaLab
                 {
                     g.FillRectangle(darkBrush, left, top + selectedCore * size, size >= 15 ? size : 15, size);
                 }
+                lightPen.Dispose(); darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
             }
         }
 
@@ -294,6 +296,7 @@ namespace ParaLab
                 {
                     g.FillRectangle(darkBrush, left + size * (NumCores + 1), top + i * size, size, size);
                 }
+                darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
             }
         }
 
@@ -386,6 +389,7 @@ namespace ParaLab
             }
 
             g.Dispose();
+            darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); font.Dispose();
 
             pictures.Add(bitmap);
 

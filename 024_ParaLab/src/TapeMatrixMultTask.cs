@@ -137,7 +137,8 @@ namespace ParaLab
             int width = this.NumCores > 10 ? 40 : 30;
             Bitmap res = new Bitmap(width, 15);
             Graphics g = Graphics.FromImage(res);
-            g.FillRectangle((new SolidBrush(Color.FromArgb(255, 255, 0))), 0, 0, width, 15);
+            using (Brush fillBrush = new SolidBrush(Color.FromArgb(255, 255, 0)))
+                g.FillRectangle(fillBrush, 0, 0, width, 15);
             g.DrawRectangle(Pens.Black, 0, 0, width - 1, 14);
             g.DrawLine(Pens.Black, 0, 0, width / 2 - 7, 4);
             g.DrawLine(Pens.Black, width, 0, width / 2 + 7, 4);
@@ -145,7 +146,8 @@ namespace ParaLab
             // The label names the strip the sending core holds at this step, using the same shift
             // as the result marking; with 4 cores at iteration 2, core 3 sends B0.
             string msg = "B" + ((exchangePair.From + this.Iteration - 1) % this.NumCores).ToString();
-            g.DrawString(msg, new Font("Arial", 10), Brushes.Black, width / 2 - 9, 0);
+            using (Font font = new Font("Arial", 10))
+                g.DrawString(msg, font, Brushes.Black, width / 2 - 9, 0);
             g.Dispose();
 
             return res;
@@ -187,6 +189,7 @@ namespace ParaLab
                     }
                 }
             }
+            lightPen.Dispose(); darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
         }
 
         public override void DrawCoreData(Graphics g, Rectangle rect, int core, int selectedCore)
@@ -235,6 +238,7 @@ namespace ParaLab
             
             // move color
             g.FillRectangle(moveBrush, rect.X + unitSize * ((core + opDataBlock) % NumCores), rect.Y + unitSize * core, unitSize, unitSize);
+            darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); selBrush.Dispose(); moveBrush.Dispose();
         }
 
 
@@ -308,6 +312,7 @@ namespace ParaLab
                     
                 res.Add(bmp);
                 g.Dispose();
+                darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); symbolFont.Dispose();
             }
 
             return res;

@@ -181,6 +181,21 @@ namespace ParaLab.Tests
             }
         }
 
+        [Fact]
+        public void GaussChargesTheBackwardStepOfRowOneOnItsOwnComputer()
+        {
+            // 10 equations on 10 computers of one core: row 1 lives on core 1, which sends the
+            // value it computes to core 0 on another computer at iteration 19.
+            Topology topology;
+            Task task = Start("GaussLinearTask", "CompleteGraphTopology", 10, 1, 1, out topology, 10);
+            while (task.Iteration < 19)
+                task.MakeStep(topology);
+            double before = task.TimeDataExchange;
+            task.MakeStep(topology);
+            Assert.Equal(new[] { new DataExchangePair(1, 0, 1) }, task.ExchangePairs);
+            Assert.True(task.TimeDataExchange > before);
+        }
+
         [Theory]
         [InlineData("CompleteGraphTopology", 4)]
         [InlineData("HyperCubeTopology", 8)]

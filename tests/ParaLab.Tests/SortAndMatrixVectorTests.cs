@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using Xunit;
@@ -113,6 +114,25 @@ namespace ParaLab.Tests
             Assert.Equal(task.MaxIterations + 1, task.Iteration);
             Assert.Equal(task.GetParallelCalcTime(topology), task.TimeCalculations, 9);
             Assert.True(task.TimeDataExchange > 0);
+        }
+
+        [Fact]
+        public void BlockIterationPictureShowsTheVectorBlockOfTheCoresColumn()
+        {
+            // After the computation step a core's picture multiplies its matrix block by the
+            // vector block of its column, as the core's own view shows; the vector blocks are
+            // drawn at x 90 from y 5, 50 pixels in all.
+            Topology topology;
+            Task task = MakeTask("BlockMatrixVectorTask", out topology);
+            task.MakeStep(topology);
+            int n = topology.NumCores, side = MeshTopology.GetSide(topology.NumComputers, n);
+            float cell = 50f / side;
+            for (int core = 0; core < n; core++)
+                using (Bitmap picture = task.GetIterationPictures(core)[0])
+                    for (int block = 0; block < side; block++)
+                        Assert.Equal(block == MeshTopology.GetColumnByCore(core, topology.NumComputers, n),
+                            picture.GetPixel(90 + (int)(cell / 2), 5 + (int)(cell * block + cell / 2)).ToArgb()
+                                == task.ColorTheme["DarkColor"].Color.ToArgb());
         }
 
         [Fact]
