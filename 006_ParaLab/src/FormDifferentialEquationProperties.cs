@@ -480,7 +480,7 @@ namespace ParaLab
 
             try
             {
-                Res = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                Res = Tools.ParseDouble(textBoxEpsilon.Text);
             }
             catch 
             {
@@ -555,7 +555,7 @@ namespace ParaLab
 
             try
             {
-                Res = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                Res = Tools.ParseDouble(textBoxEpsilon.Text);
             }
             catch
             {

@@ -283,9 +283,8 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                // Parsed with the invariant culture, so the decimal separator is '.'; a typed comma
-                // is taken as one too.
-                value = Double.Parse(textBoxMethodParameter.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                // Parsed with the invariant culture, so the decimal separator is '.' (or a comma).
+                value = Tools.ParseDouble(textBoxMethodParameter.Text);
             }
             catch (Exception eValue)
             {
@@ -319,7 +318,7 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                value = Double.Parse(textBoxReservation.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                value = Tools.ParseDouble(textBoxReservation.Text);
             }
             catch (Exception eValue)
             {
@@ -354,7 +353,7 @@ namespace ParaLab
             bool noErrorFlag = false;
             try
             {
-                value = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                value = Tools.ParseDouble(textBoxEpsilon.Text);
             }
             catch (Exception eValue)
             {
@@ -500,7 +499,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxMethodParameter.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                doubleValue = Tools.ParseDouble(textBoxMethodParameter.Text);
             }
             catch (Exception eValue)
             {
@@ -526,7 +525,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxReservation.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                doubleValue = Tools.ParseDouble(textBoxReservation.Text);
             }
             catch (Exception eValue)
             {
@@ -552,7 +551,7 @@ namespace ParaLab
 
             try
             {
-                doubleValue = Double.Parse(textBoxEpsilon.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                doubleValue = Tools.ParseDouble(textBoxEpsilon.Text);
             }
             catch (Exception eValue)
             {

@@ -76,7 +76,7 @@ namespace ParaLab
             double res;
             try
             {
-                res = double.Parse(textBoxCoresPower.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                res = Tools.ParseDouble(textBoxCoresPower.Text);
                 // The invariant culture parses "NaN", which no range check below would catch.
                 if (Double.IsNaN(res))
                     throw new FormatException();
@@ -124,7 +124,7 @@ namespace ParaLab
             double res;
             try
             {
-                res = double.Parse(textBoxCoresPower.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                res = Tools.ParseDouble(textBoxCoresPower.Text);
                 if (Double.IsNaN(res))
                     throw new FormatException();
             }

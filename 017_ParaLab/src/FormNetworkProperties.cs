@@ -2,8 +2,8 @@
  * Edits the emulated network's latency and bandwidth, each shown as both a track bar and a text
  * box. The two property setters are the single place that stores a value and pushes it to both
  * controls, and slider scrolls and text-box edits both go through them. Typed text is parsed with
- * the invariant culture (a comma taken as the decimal point), clamped to the slider's range, and produces at most one warning. On
- * closing, both boxes are checked again.
+ * the invariant culture (a comma taken as the decimal point), clamped to the slider's range, and
+ * produces at most one warning. On closing, both boxes are checked again.
  */
 using System;
 using System.Windows.Forms;
@@ -78,7 +78,7 @@ namespace ParaLab
                 // range, so only the invalid-value message appears. For example, '-5' becomes 0
                 // with the small-value message, and '250' becomes 200 with the large-value
                 // message.
-                data = Double.Parse(textBoxLatency.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                data = Tools.ParseDouble(textBoxLatency.Text);
                 // The invariant culture parses "NaN", which no range check below would catch.
                 if (Double.IsNaN(data))
                     throw new FormatException();
@@ -117,7 +117,7 @@ namespace ParaLab
             double data;
             try
             {
-                data = Double.Parse(textBoxBandwidth.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                data = Tools.ParseDouble(textBoxBandwidth.Text);
                 if (Double.IsNaN(data))
                     throw new FormatException();
             }
@@ -158,7 +158,7 @@ namespace ParaLab
             double data;
             try
             {
-                data = Double.Parse(textBoxLatency.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                data = Tools.ParseDouble(textBoxLatency.Text);
                 if (Double.IsNaN(data))
                     throw new FormatException();
             }
@@ -196,7 +196,7 @@ namespace ParaLab
             double data2;
             try
             {
-                data2 = Double.Parse(textBoxBandwidth.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                data2 = Tools.ParseDouble(textBoxBandwidth.Text);
                 if (Double.IsNaN(data2))
                     throw new FormatException();
             }

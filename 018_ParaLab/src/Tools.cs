@@ -1,9 +1,11 @@
 /*
- * Helpers shared by every task and form: the messages shown after an entered value was corrected,
- * filling a text template, and the colours used to draw data and to tell cores or series apart.
+ * Helpers shared by every task and form: reading a typed decimal number, the messages shown after
+ * an entered value was corrected, filling a text template, and the colours used to draw data and
+ * to tell cores or series apart.
  */
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using ParaLab.Properties;
 
@@ -63,6 +65,15 @@ namespace ParaLab
         public static void ShowLargeValueMessage()
         {
             ShowErrorMessage(Resources.ErrorLargeText);
+        }
+
+        /// <summary>
+        /// Reads a typed decimal number with the invariant culture, taking a comma, as the Russian
+        /// interface writes it, as the decimal point too. Throws as Double.Parse does.
+        /// </summary>
+        public static double ParseDouble(string text)
+        {
+            return Double.Parse(text.Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
         private static void ShowErrorMessage(string text)
