@@ -1,4 +1,4 @@
-// Plain stand-in for Managed DirectX, written from what 019_PlotComponents calls.
+// Plain stand-in for Managed DirectX, written from what src/PlotComponents calls.
 // Direct3D is a renderer and is not rebuilt here: the device and the resources draw nothing.
 // Vertices, vectors and matrices keep and compute their values, because the plot code reads them back.
 using System;
