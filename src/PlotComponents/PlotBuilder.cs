@@ -34,7 +34,7 @@ namespace PlotComponents
 		/// <summary>
 		/// Размер текстуры для ограничений.
 		/// </summary>
-		private float nConstraint = 512;
+		private float constraintTextureSize = 512;
 		/// <summary>
 		/// Устройство (используется для рисования).
 		/// </summary>
@@ -851,13 +851,13 @@ namespace PlotComponents
 
 				// Fields are split on single spaces only, so runs of spaces or tabs between
 				// numbers make the parse fail.
-				float x1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float x = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float y1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float y = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float z1 = float.Parse(line);
+				float z = float.Parse(line);
 
-				verticesPoints[i] = new CustomVertex.PositionColored(x1, y1, z1, Color.Black.ToArgb());
+				verticesPoints[i] = new CustomVertex.PositionColored(x, y, z, Color.Black.ToArgb());
 			}
 
 			line = fin.ReadLine();
@@ -867,13 +867,13 @@ namespace PlotComponents
 			{
 				line = fin.ReadLine().Trim();
 
-				float x1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float x = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float y1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float y = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float z1 = float.Parse(line);
+				float z = float.Parse(line);
 
-				verticesLines[i] = new CustomVertex.PositionColored(x1, y1, z1, Color.Black.ToArgb());
+				verticesLines[i] = new CustomVertex.PositionColored(x, y, z, Color.Black.ToArgb());
 			}
 
 			line = fin.ReadLine();
@@ -883,19 +883,19 @@ namespace PlotComponents
 			{
 				line = fin.ReadLine().Trim();
 
-				float x1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float x = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float y1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float y = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float z1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float z = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float n1 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float nx = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float n2 = float.Parse(line.Substring(0, line.IndexOf(" ")));
+				float ny = float.Parse(line.Substring(0, line.IndexOf(" ")));
 				line = line.Substring(line.IndexOf(" ") + 1);
-				float n3 = float.Parse(line);
+				float nz = float.Parse(line);
 
-				verticesFrontTriangles[i] = new CustomVertex.PositionNormalColored(x1, y1, z1, n1, n2, n3, Color.Black.ToArgb());
+				verticesFrontTriangles[i] = new CustomVertex.PositionNormalColored(x, y, z, nx, ny, nz, Color.Black.ToArgb());
 			}
 
 			plot = new Plot(verticesPoints, verticesLines, verticesFrontTriangles);
@@ -1042,23 +1042,23 @@ namespace PlotComponents
 		{
 			// The texture is sampled over the limits as they are at this moment; later changes to
 			// the limits do not resample it.
-			Bitmap constraintTexture = new Bitmap((int)nConstraint, (int)nConstraint, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			Bitmap constraintTexture = new Bitmap((int)constraintTextureSize, (int)constraintTextureSize, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			// Each texel covers one step of the data range; with range -1..1 and 512 texels a step
 			// is 2/512 ≈ 0.0039.
-			double stepX = (maxX - minX) / nConstraint;
-			double stepY = (maxY - minY) / nConstraint;
+			double stepX = (maxX - minX) / constraintTextureSize;
+			double stepY = (maxY - minY) / constraintTextureSize;
 
-			for(int i = 0; i < nConstraint; i++)
+			for(int i = 0; i < constraintTextureSize; i++)
 			{
-				for(int j = 0; j < nConstraint; j++)
+				for(int j = 0; j < constraintTextureSize; j++)
 				{
 					double x = minX + i * stepX, y = minY + j * stepY;
 
 					// Points where the function is negative stay transparent, the rest are painted
 					// opaque in the constraint colour. Rows are flipped so that larger y lies
 					// toward the top of the image.
-					if(constraintFunction(x, y) < 0.0) constraintTexture.SetPixel(i, (int)nConstraint - j - 1, Color.FromArgb(0, Color.White));
-					else constraintTexture.SetPixel(i, (int)nConstraint - j - 1, Color.FromArgb(255, ConstraintColor));
+					if(constraintFunction(x, y) < 0.0) constraintTexture.SetPixel(i, (int)constraintTextureSize - j - 1, Color.FromArgb(0, Color.White));
+					else constraintTexture.SetPixel(i, (int)constraintTextureSize - j - 1, Color.FromArgb(255, ConstraintColor));
 				}
 			}
 
@@ -1246,11 +1246,11 @@ namespace PlotComponents
 			else
 			{
 				CustomVertex.PositionColored[] verticesAxises = new CustomVertex.PositionColored[6];
-				Matrix temporaryMatrix;
+				Matrix axesTransform;
 
 				// Same rotation and zoom as the camera but without data normalization, so the axes
 				// always span the -1..1 cube.
-				temporaryMatrix = Matrix.Scaling(distanceFactor, distanceFactor, distanceFactor) *
+				axesTransform = Matrix.Scaling(distanceFactor, distanceFactor, distanceFactor) *
 				Matrix.RotationAxis(new Vector3((float)Math.Cos((Math.PI / 4f) + vertAxisAngle), -(float)Math.Sin((Math.PI / 4f) + vertAxisAngle), 0), horizAxisAngle) *
 				Matrix.RotationZ(vertAxisAngle);
 
@@ -1267,7 +1267,7 @@ namespace PlotComponents
 				verticesAxises[5].Position = new Vector3(-1, -1, 1);
 				verticesAxises[5].Color = AxisesColor.ToArgb();
 
-				device.Transform.World = temporaryMatrix;
+				device.Transform.World = axesTransform;
 				device.VertexFormat = CustomVertex.PositionColored.Format;
 				// Lighting is off for the lines because PositionColored has no normals; it is
 				// switched back on for the lit text meshes.
@@ -1286,7 +1286,7 @@ namespace PlotComponents
 				Matrix.RotationZ((float)(-Math.PI / 2f)) *
 				Matrix.Translation(1, -1, -1) *
 				Matrix.Translation(0, 0.1f, -0.1f) *
-				temporaryMatrix;
+				axesTransform;
 				// A text mesh is built for each name on every frame and disposed after drawing, and
 				// the font after the last one.
 				System.Drawing.Font textFont = new System.Drawing.Font("Times", 10);
@@ -1299,7 +1299,7 @@ namespace PlotComponents
 				Matrix.RotationX((float)Math.PI / 2f) *
 				Matrix.Translation(-1, 1, -1) *
 				Matrix.Translation(-0.1f, 0, -0.1f) *
-				temporaryMatrix;
+				axesTransform;
 				textMesh = Mesh.TextFromFont(device, textFont, "Y", 0.001f, 0.1f);
 				textMesh.DrawSubset(0);
 				textMesh.Dispose();
@@ -1317,7 +1317,7 @@ namespace PlotComponents
 				Matrix.RotationX((float)Math.PI) *
 				Matrix.Translation(-1, -1, 1) *
 				Matrix.Translation(-0.1f, 0.1f, 0) *
-				temporaryMatrix;
+				axesTransform;
 				textMesh = Mesh.TextFromFont(device, textFont, "Z", 0.001f, 0.1f);
 				textMesh.DrawSubset(0);
 				textMesh.Dispose();
@@ -1332,7 +1332,7 @@ namespace PlotComponents
 			if(PlotType == PlotType.TwoDimensional)
 			{
 				CustomVertex.TransformedColored[] verticesLines = new CustomVertex.TransformedColored[2];
-				float tempX = 0, tempY = 0;
+				float pixelX = 0, pixelY = 0;
 
 				verticesLines[0].Color = Color.Silver.ToArgb();
 				verticesLines[1].Color = Color.Silver.ToArgb();
@@ -1340,65 +1340,65 @@ namespace PlotComponents
 				device.VertexFormat = CustomVertex.TransformedColored.Format;
 
 				// нижняя часть оси X
-				tempX = axisX;
+				pixelX = axisX;
 				// Grid lines are stepped 40 pixels outward from the axis in both directions, so a
 				// line always passes through the origin.
-				while(tempX >= 0)
+				while(pixelX >= 0)
 				{
-					verticesLines[0].Position = new Vector4(tempX, 0, 1, 1);
-					verticesLines[1].Position = new Vector4(tempX, this.Height, 1, 1);
+					verticesLines[0].Position = new Vector4(pixelX, 0, 1, 1);
+					verticesLines[1].Position = new Vector4(pixelX, this.Height, 1, 1);
 
 					device.DrawUserPrimitives(PrimitiveType.LineList, 1, verticesLines);
 
-					tempX -= 40f;
+					pixelX -= 40f;
 				}
 
 				// верхняя часть оси X
-				tempX = axisX;
-				while(tempX <= this.Width)
+				pixelX = axisX;
+				while(pixelX <= this.Width)
 				{
 					// A line exactly at Width or Height is moved in by one pixel so it stays
 					// inside the surface.
-					if(tempX == this.Width)
+					if(pixelX == this.Width)
 					{
-						tempX--;
+						pixelX--;
 					}
 
-					verticesLines[0].Position = new Vector4(tempX, 0, 1, 1);
-					verticesLines[1].Position = new Vector4(tempX, this.Height, 1, 1);
+					verticesLines[0].Position = new Vector4(pixelX, 0, 1, 1);
+					verticesLines[1].Position = new Vector4(pixelX, this.Height, 1, 1);
 
 					device.DrawUserPrimitives(PrimitiveType.LineList, 1, verticesLines);
 
-					tempX += 40f;
+					pixelX += 40f;
 				}
 
 				// нижняя часть оси Y
-				tempY = axisY;
-				while(tempY >= 0)
+				pixelY = axisY;
+				while(pixelY >= 0)
 				{
-					verticesLines[0].Position = new Vector4(0, tempY, 1, 1);
-					verticesLines[1].Position = new Vector4(this.Width, tempY, 1, 1);
+					verticesLines[0].Position = new Vector4(0, pixelY, 1, 1);
+					verticesLines[1].Position = new Vector4(this.Width, pixelY, 1, 1);
 
 					device.DrawUserPrimitives(PrimitiveType.LineList, 1, verticesLines);
 
-					tempY -= 40f;
+					pixelY -= 40f;
 				}
 
 				// верхняя часть оси Y
-				tempY = axisY;
-				while(tempY <= this.Height)
+				pixelY = axisY;
+				while(pixelY <= this.Height)
 				{
-					if(tempY == this.Height)
+					if(pixelY == this.Height)
 					{
-						tempY--;
+						pixelY--;
 					}
 
-					verticesLines[0].Position = new Vector4(0, tempY, 1, 1);
-					verticesLines[1].Position = new Vector4(this.Width, tempY, 1, 1);
+					verticesLines[0].Position = new Vector4(0, pixelY, 1, 1);
+					verticesLines[1].Position = new Vector4(this.Width, pixelY, 1, 1);
 
 					device.DrawUserPrimitives(PrimitiveType.LineList, 1, verticesLines);
 
-					tempY += 40f;
+					pixelY += 40f;
 				}
 			}
 		}
@@ -1445,61 +1445,61 @@ namespace PlotComponents
 				// шаг по оси Y
 				float stepY = ((40f / this.Height) * (maxY - minY));
 				// текущие координаты на осях
-				float tempX = 0, tempY = 0;
+				float pixelX = 0, pixelY = 0;
 				// значения на осях X и Y, соответствующие текущим координатам
 				float valueX = 0, valueY = 0;
 
 				// нижняя часть оси X
-				tempX = axisX;
+				pixelX = axisX;
 				valueX = 0f;
-				while(tempX >= 0)
+				while(pixelX >= 0)
 				{
-					font.DrawText(null, FormatNumber(valueX), (int)tempX + 7, (int)axisY + 5, AxisesColor);
+					font.DrawText(null, FormatNumber(valueX), (int)pixelX + 7, (int)axisY + 5, AxisesColor);
 
-					tempX -= 40f;
+					pixelX -= 40f;
 					valueX -= stepX;
 				}
 
 				// верхняя части оси X
-				tempX = axisX;
+				pixelX = axisX;
 				valueX = 0f;
-				while(tempX <= this.Width)
+				while(pixelX <= this.Width)
 				{
-					font.DrawText(null, FormatNumber(valueX), (int)tempX + 7, (int)axisY + 5, AxisesColor);
+					font.DrawText(null, FormatNumber(valueX), (int)pixelX + 7, (int)axisY + 5, AxisesColor);
 
-					tempX += 40f;
+					pixelX += 40f;
 					valueX += stepX;
 				}
 
 				// нижняя часть оси Y
-				tempY = axisY;
+				pixelY = axisY;
 				valueY = 0f;
-				while(tempY >= 0)
+				while(pixelY >= 0)
 				{
 					// The zero mark on Y is skipped because the X pass already printed 0 at the
 					// origin.
-					if(tempY != axisY)
+					if(pixelY != axisY)
 					{
-						font.DrawText(null, FormatNumber(valueY), (int)axisX + 7, (int)tempY + 5, AxisesColor);
+						font.DrawText(null, FormatNumber(valueY), (int)axisX + 7, (int)pixelY + 5, AxisesColor);
 					}
 
-					tempY -= 40f;
+					pixelY -= 40f;
 					// Moving up the screen raises the Y value, hence the opposite sign from the
 					// pixel step.
 					valueY += stepY;
 				}
 
 				// верхняя часть оси Y
-				tempY = axisY;
+				pixelY = axisY;
 				valueY = 0f;
-				while(tempY <= this.Height)
+				while(pixelY <= this.Height)
 				{
-					if(tempY != axisY)
+					if(pixelY != axisY)
 					{
-						font.DrawText(null, FormatNumber(valueY), (int)axisX + 7, (int)tempY + 5, AxisesColor);
+						font.DrawText(null, FormatNumber(valueY), (int)axisX + 7, (int)pixelY + 5, AxisesColor);
 					}
 
-					tempY += 40f;
+					pixelY += 40f;
 					valueY -= stepY;
 				}
 
@@ -1710,7 +1710,7 @@ namespace PlotComponents
 
 				// The 512-pixel constraint texture is stretched to cover the whole control,
 				// matching the 2-D view of the full data range.
-				sprite.Transform = Matrix.Scaling(this.Width / nConstraint, this.Height / nConstraint, 1f);
+				sprite.Transform = Matrix.Scaling(this.Width / constraintTextureSize, this.Height / constraintTextureSize, 1f);
 
 				sprite.Begin(SpriteFlags.AlphaBlend);
 				foreach(PlotConstraint pc in constraints.Values)
