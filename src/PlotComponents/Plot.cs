@@ -73,7 +73,7 @@ namespace PlotComponents
         }
 
         /// <summary>
-        /// Left unset by this class.
+        /// Name, formulas and notes of the plot, filled in by whoever builds it.
         /// </summary>
         public PlotInfo Information;
 
