@@ -88,14 +88,14 @@ namespace ParaLab
         {
             Point center = new Point(rect.Width / 2, rect.Height / 2);
             // The outer centres sit half the widest computer plus one core in from each side.
-            int x0 = (GetMaxComputerWidthInCores() / 2 + 1) * GetCoreLength(rect); // xLeft
-            int x1 = rect.Width - x0; //  xRight
+            int xLeft = (GetMaxComputerWidthInCores() / 2 + 1) * GetCoreLength(rect);
+            int xRight = rect.Width - xLeft;
             ComputerLocations.Clear();
-            // Multiplies before the integer division. With four computers, x0 = 40 and x1 = 360,
-            // this gives 40, 146, 253 and 360. The divisor NumComputers - 1 needs at least two
-            // computers.
+            // Multiplies before the integer division. With four computers, xLeft = 40 and
+            // xRight = 360, this gives 40, 146, 253 and 360. The divisor NumComputers - 1 needs at
+            // least two computers.
             for (int i = 0; i < NumComputers; i++)
-                ComputerLocations.Add(new Point(x0 + (x1 - x0) * i / (NumComputers - 1), center.Y));
+                ComputerLocations.Add(new Point(xLeft + (xRight - xLeft) * i / (NumComputers - 1), center.Y));
         }
         #endregion
 

@@ -158,19 +158,19 @@ namespace ParaLab
 
         public override int[] GetFarmSequence()
         {
-            List<int> resList = new List<int>();
+            List<int> sequence = new List<int>();
             int dimension = (int)(Math.Log(NumComputers, 2));
-            int core;
-            // The variable core holds a computer index. Visiting computers in Gray-code order
-            // makes consecutive ones linked, and each one's cores are appended from
-            // GetMinCoreByComputer onward; four computers give the order 0, 1, 3, 2.
+            int computerInOrder;
+            // Visiting computers in Gray-code order makes consecutive ones linked, and each one's
+            // cores are appended from GetMinCoreByComputer onward; four computers give the order
+            // 0, 1, 3, 2.
             for (int computer = 0; computer < NumComputers; computer++)
             {
-                core = GrayCode(computer, dimension);
-                for (int i = 0; i < GetComputer(core).NumCores; i++)
-                    resList.Add(GetMinCoreByComputer(core) + i);
+                computerInOrder = GrayCode(computer, dimension);
+                for (int i = 0; i < GetComputer(computerInOrder).NumCores; i++)
+                    sequence.Add(GetMinCoreByComputer(computerInOrder) + i);
             }
-            return resList.ToArray();
+            return sequence.ToArray();
         }
 
         #region расчет координат
@@ -262,16 +262,16 @@ namespace ParaLab
                     // side. The first cube must be added first: it supplies indices 0 to 7, and
                     // the second cube, which supplies 8 to 15, is placed three cores right of
                     // ComputerLocations[2], one of the first cube's rightmost points.
-                    int halfRectHeight = (int)Math.Min(rect.Width / 2.2, rect.Height);
-                    int cubeLength = GetCubeLength(halfRectHeight, coreLength);
+                    int cubeAreaSide = (int)Math.Min(rect.Width / 2.2, rect.Height);
+                    int cubeLength = GetCubeLength(cubeAreaSide, coreLength);
 
                     ComputerLocations.AddRange(CalculateCubeLocations(new Rectangle(
                         coreLength, coreLength * 5,
-                        halfRectHeight, halfRectHeight), 
+                        cubeAreaSide, cubeAreaSide), 
                         coreLength));
                     ComputerLocations.AddRange(CalculateCubeLocations(new Rectangle(
                         ComputerLocations[2].X + coreLength * 3, cubeLength + coreLength * 3,
-                        halfRectHeight, halfRectHeight), 
+                        cubeAreaSide, cubeAreaSide), 
                         coreLength));
                     break;
             }

@@ -1080,10 +1080,10 @@ namespace ParaLab
     /// </summary>
     public virtual int[] GetFarmSequence()
     {
-      int[] core = new int[NumCores];
+      int[] cores = new int[NumCores];
       for (int i = 0; i < NumCores; i++)
-        core[i] = i;
-      return core;
+        cores[i] = i;
+      return cores;
     }
     
     /// <summary>
@@ -1274,11 +1274,11 @@ namespace ParaLab
       Point rectangleCenter = new Point(rect.Width / 2, rect.Height / 2);
       int minLength = rect.Width < rect.Height ? rect.Width : rect.Height;
       // The radius leaves a margin of four core lengths from the shorter side of the rectangle.
-      int almostRadius = minLength / 2 - GetCoreLength(rect) * 4;
+      int radius = minLength / 2 - GetCoreLength(rect) * 4;
       // The radius is never allowed below 1.25 widest-computer widths, so satellites do not
       // overlap the hub even when this pushes them past the rectangle edge.
-      if (almostRadius <= GetCoreLength(rect) * GetMaxComputerWidthInCores() * 1.25)
-        almostRadius = (int)(GetCoreLength(rect) * GetMaxComputerWidthInCores() * 1.25);
+      if (radius <= GetCoreLength(rect) * GetMaxComputerWidthInCores() * 1.25)
+        radius = (int)(GetCoreLength(rect) * GetMaxComputerWidthInCores() * 1.25);
       ComputerLocations.Clear();
       ComputerLocations.Add(rectangleCenter);
       for (int i = 1; i < NumComputers; i++)
@@ -1286,8 +1286,8 @@ namespace ParaLab
         // Satellites are spread evenly on a circle around the hub; with 5 computers the four
         // satellites sit at angles 0, 90, 180 and 270 degrees. The divisor NumComputers - 1 is
         // zero when only one computer exists, so this relies on the loop not running in that case.
-        int x = rectangleCenter.X + (int)(almostRadius * Math.Cos(2 * Math.PI * (i - 1) / (NumComputers - 1)));
-        int y = rectangleCenter.Y + (int)(almostRadius * Math.Sin(2 * Math.PI * (i - 1) / (NumComputers - 1)));
+        int x = rectangleCenter.X + (int)(radius * Math.Cos(2 * Math.PI * (i - 1) / (NumComputers - 1)));
+        int y = rectangleCenter.Y + (int)(radius * Math.Sin(2 * Math.PI * (i - 1) / (NumComputers - 1)));
         ComputerLocations.Add(new Point(x, y));
       }
     }

@@ -86,7 +86,7 @@ namespace ParaLab
                 || Math.Abs(computer1 - computer2) == NumComputers - 1);
         }
 
-        #region accentuated coordinates determination
+        #region расчет координат
         public override void CalculateLocations(Rectangle rect)
         {
             Point center = new Point(rect.Width / 2, rect.Height / 2);
@@ -114,7 +114,7 @@ namespace ParaLab
             double width = 0, height = 0;
             // 2 because of the seam (one "normal" seam, another twice as much as "normal" because of service information seam)
             // filler here - space between plots
-            double tmp = Math.Floor((NumComputers + 1.0) / 2.0);
+            double halfNumComputers = Math.Floor((NumComputers + 1.0) / 2.0);
             if (NumComputers == 2)
             {
                 width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * 2.0 + 5.0;
@@ -122,10 +122,10 @@ namespace ParaLab
             }
             else
             {
-                // tmp footprints plus two cores per gap: five computers with a 6-core footprint
-                // need 6 × 3 + 4 × 2 = 26 cores.
-                width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * tmp + (tmp + 1.0) * 2.0;
-                height = (GetMaxComputerHeightInCores() + GetMargin() * 6.0) * tmp + (tmp + 1.0) * 2.0;
+                // halfNumComputers footprints plus two cores per gap: five computers with a 6-core
+                // footprint need 6 × 3 + 4 × 2 = 26 cores.
+                width = (GetMaxComputerWidthInCores() + GetMargin() * 2.0) * halfNumComputers + (halfNumComputers + 1.0) * 2.0;
+                height = (GetMaxComputerHeightInCores() + GetMargin() * 6.0) * halfNumComputers + (halfNumComputers + 1.0) * 2.0;
             }
             return Math.Min((int)(rect.Width / width), (int)(rect.Height / height));
         }
