@@ -627,8 +627,8 @@ namespace ParaLab
         public bool GetEdgeByLocation(int x, int y, Rectangle rect, out int startVertex, out int endVertex)
         {
             bool retVal = false;		// will be set to true if an edge found
-            double distance = 10;		// maximum distance from mouse location to the line
-            double endpointsDistance = 10;   // distance from mouse location to the nearest edge found so far
+            double maxDistance = 10;		// maximum distance from mouse location to the line
+            double nearestDistance = 10;   // distance from mouse location to the nearest edge found so far
             int start = -1;
             int end = -1;
 
@@ -661,11 +661,11 @@ namespace ParaLab
                         // count; the distance is to the infinite line through both vertices, not
                         // to the segment, so a click beyond an endpoint but in line with the edge
                         // can still pick it.
-                        if (dist < Math.Min(endpointsDistance, distance))
+                        if (dist < Math.Min(nearestDistance, maxDistance))
                         {
                             start = i;
                             end = j;
-                            endpointsDistance = dist;
+                            nearestDistance = dist;
                             retVal = true;
                         }
                     }
@@ -841,14 +841,14 @@ namespace ParaLab
 
             // Cell sizes are truncated, so the last lines can fall short of rect.Right and
             // rect.Bottom by up to gridSize - 1 pixels while the lines run to the full edge.
-            int rectWidth = rect.Width / Graph.gridSize;
-            int rectHeight = rect.Height / Graph.gridSize;
+            int cellWidth = rect.Width / Graph.gridSize;
+            int cellHeight = rect.Height / Graph.gridSize;
 
             // vertical and horizontal lines
             for (int i = 0; i <= Graph.gridSize; i++)
             {
-                g.DrawLine(SystemPens.ControlDark, rect.X, rect.Y + rectHeight * i, rect.Right, rect.Y + rectHeight * i);
-                g.DrawLine(SystemPens.ControlDark, rect.X + rectWidth * i, rect.Y, rect.X + rectWidth * i, rect.Bottom);
+                g.DrawLine(SystemPens.ControlDark, rect.X, rect.Y + cellHeight * i, rect.Right, rect.Y + cellHeight * i);
+                g.DrawLine(SystemPens.ControlDark, rect.X + cellWidth * i, rect.Y, rect.X + cellWidth * i, rect.Bottom);
             }
         }
 
@@ -917,47 +917,47 @@ namespace ParaLab
         {
             // The constructor's one-vertex arrays are replaced below, so the copy takes this
             // graph's size whatever the constructor set.
-            Graph obj = new Graph();
+            Graph copy = new Graph();
 
             // edge weights
-            obj.NumVertices = this.NumVertices;
-            obj.edgeWeights = new int[this.NumVertices, this.NumVertices];
+            copy.NumVertices = this.NumVertices;
+            copy.edgeWeights = new int[this.NumVertices, this.NumVertices];
             for (int i = 0; i < this.NumVertices; i++)
             {
                 for (int j = 0; j < this.NumVertices; j++)
                 {
-                    obj.edgeWeights[i, j] = this.edgeWeights[i, j];
+                    copy.edgeWeights[i, j] = this.edgeWeights[i, j];
                 }
             }
 
             // selected vertices
-            obj.selectedVertices = new bool[this.NumVertices];
+            copy.selectedVertices = new bool[this.NumVertices];
             for (int i = 0; i < this.NumVertices; i++)
             {
-                obj.selectedVertices[i] = this.selectedVertices[i];
+                copy.selectedVertices[i] = this.selectedVertices[i];
             }
 
             // selected edges
-            obj.selectedEdges = new bool[this.NumVertices, this.NumVertices];
+            copy.selectedEdges = new bool[this.NumVertices, this.NumVertices];
             for (int i = 0; i < this.NumVertices; i++)
             {
                 for (int j = 0; j < this.NumVertices; j++)
                 {
-                    obj.selectedEdges[i, j] = this.selectedEdges[i, j];
+                    copy.selectedEdges[i, j] = this.selectedEdges[i, j];
                 }
             }
 
             // vertex locations
-            obj.vertexLocations = new Point[this.NumVertices];
+            copy.vertexLocations = new Point[this.NumVertices];
             for (int i = 0; i < this.NumVertices; i++)
             {
                 // Point is a struct, so copying X and Y is enough and no location is shared
                 // between the two graphs.
-                obj.vertexLocations[i].X = this.vertexLocations[i].X;
-                obj.vertexLocations[i].Y = this.vertexLocations[i].Y;
+                copy.vertexLocations[i].X = this.vertexLocations[i].X;
+                copy.vertexLocations[i].Y = this.vertexLocations[i].Y;
             }
             
-            return obj;
+            return copy;
         }
     }
 }
