@@ -480,15 +480,15 @@ namespace ParaLab
                             // value of 2500000 is shown as "2.500000". After completion the
                             // parallel times for the topology are shown instead of the running
                             // totals.
-                            labelTimeAll.Text = ((double)experiment.Task.GetParallelTime(experiment.Topology) / 1000000).ToString("F6");
-                            labelTimeCalculations.Text = ((double)experiment.Task.GetParallelCalcTime(experiment.Topology) / 1000000).ToString("F6");
-                            labelTimeDataExchange.Text = ((double)experiment.Task.GetParallelExchangeTime(experiment.Topology) / 1000000).ToString("F6");
+                            labelTimeAll.Text = (experiment.Task.GetParallelTime(experiment.Topology) / 1000000).ToString("F6");
+                            labelTimeCalculations.Text = (experiment.Task.GetParallelCalcTime(experiment.Topology) / 1000000).ToString("F6");
+                            labelTimeDataExchange.Text = (experiment.Task.GetParallelExchangeTime(experiment.Topology) / 1000000).ToString("F6");
                         }
                         else
                         {
-                            labelTimeAll.Text = ((double)experiment.Task.TimeAll / 1000000).ToString("F6");
-                            labelTimeCalculations.Text = ((double)experiment.Task.TimeCalculations / 1000000).ToString("F6");
-                            labelTimeDataExchange.Text = ((double)experiment.Task.TimeDataExchange / 1000000).ToString("F6");
+                            labelTimeAll.Text = (experiment.Task.TimeAll / 1000000).ToString("F6");
+                            labelTimeCalculations.Text = (experiment.Task.TimeCalculations / 1000000).ToString("F6");
+                            labelTimeDataExchange.Text = (experiment.Task.TimeDataExchange / 1000000).ToString("F6");
                         }
                         // Completion fills the bar. Otherwise it shows Iteration - 1, the number
                         // of finished iterations.
@@ -545,12 +545,12 @@ namespace ParaLab
             List<DataVisualizationScheme> voutra = new List<DataVisualizationScheme>();
             // Counts pairs for each (sender computer, receiver computer). When a link carries more
             // than one pair, the link uses the multi-package image.
-            int[,] mPairs = new int[experiment.Topology.NumComputers, experiment.Topology.NumComputers];
+            int[,] pairCounts = new int[experiment.Topology.NumComputers, experiment.Topology.NumComputers];
             foreach (var pair in experiment.Task.ExchangePairs)
             {
                 int computerFrom = experiment.Topology.GetComputerByCore(pair.From);
                 int computerTo = experiment.Topology.GetComputerByCore(pair.To);
-                mPairs[computerFrom, computerTo]++;
+                pairCounts[computerFrom, computerTo]++;
             }
 
 
@@ -585,7 +585,7 @@ namespace ParaLab
 
                     int maxSize = experiment.Topology.GetCoreLength(groupBoxExperiment.Bounds);
                     Bitmap packageImageOutraProxy = experiment.Task.GetPackageImage(pair, maxSize);
-                    Bitmap packageImageInter = mPairs[computerFrom, computerTo] > 1 ?
+                    Bitmap packageImageInter = pairCounts[computerFrom, computerTo] > 1 ?
                         experiment.Task.GetMultiPackageImage(maxSize) :
                         experiment.Task.GetPackageImage(pair, maxSize);
 
@@ -654,15 +654,14 @@ namespace ParaLab
                     {
                         // Each phase has 30 frames, each followed by TimeDataDelay milliseconds;
                         // with the default 50 ms a phase lasts about 1.5 s.
-                        int numSteps = 30;
+                        int numSteps = DataExchangeTools.MaxDataSteps;
                         for (int i = 0; i < numSteps; i++)
                         {
-                            foreach (var item in vintra)
+                            foreach (DataVisualizationScheme scheme in vintra)
                             {
-                                DataVisualizationScheme item2 = (DataVisualizationScheme)item;
-                                graphicsBacks[item2.ComputerFrom].DrawImage(
-                                    item2.PackageImage,
-                                    DataExchangeTools.GetIntermediatePointOnPath(item2.Path, i, numSteps)
+                                graphicsBacks[scheme.ComputerFrom].DrawImage(
+                                    scheme.PackageImage,
+                                    DataExchangeTools.GetIntermediatePointOnPath(scheme.Path, i, numSteps)
                                     );
                             }
                             // DoEvents lets the form repaint and handle input between frames,
@@ -677,29 +676,27 @@ namespace ParaLab
 
                     if (vinter.Count != 0)
                     {
-                        int numSteps = 30;
+                        int numSteps = DataExchangeTools.MaxDataSteps;
                         for (int i = 0; i < numSteps; i++)
                         {
-                            foreach (var item in vinter)
+                            foreach (DataVisualizationScheme scheme in vinter)
                             {
-                                DataVisualizationScheme item2 = (DataVisualizationScheme)item;
                                 // Path points were shifted by half the image size, so adding it
                                 // back gives the computer centres for the pipe line.
                                 DataExchangeTools.HighlightPipe(graphicsBack, Pens.Black,
-                                    new Point(item2.Path[0].X + item2.PackageImage.Width / 2,
-                                        item2.Path[0].Y + item2.PackageImage.Height / 2),
-                                    new Point(item2.Path[1].X + item2.PackageImage.Width / 2,
-                                        item2.Path[1].Y + item2.PackageImage.Height / 2),
-                                        experiment.Topology.AreComputersLinked(item2.ComputerFrom, item2.ComputerTo)
+                                    new Point(scheme.Path[0].X + scheme.PackageImage.Width / 2,
+                                        scheme.Path[0].Y + scheme.PackageImage.Height / 2),
+                                    new Point(scheme.Path[1].X + scheme.PackageImage.Width / 2,
+                                        scheme.Path[1].Y + scheme.PackageImage.Height / 2),
+                                        experiment.Topology.AreComputersLinked(scheme.ComputerFrom, scheme.ComputerTo)
                                     );
                             }
-                            foreach (var item in vinter)
+                            foreach (DataVisualizationScheme scheme in vinter)
                             {
-                                DataVisualizationScheme item2 = (DataVisualizationScheme)item;
                                 graphicsBack.DrawImage(
-                                    item2.PackageImage,
-                                    DataExchangeTools.GetIntermediatePoint(item2.Path[0], item2.Path[1], i, numSteps,
-                                        experiment.Topology.AreComputersLinked(item2.ComputerFrom, item2.ComputerTo))
+                                    scheme.PackageImage,
+                                    DataExchangeTools.GetIntermediatePoint(scheme.Path[0], scheme.Path[1], i, numSteps,
+                                        experiment.Topology.AreComputersLinked(scheme.ComputerFrom, scheme.ComputerTo))
                                     );
                             }
                             Application.DoEvents();
@@ -710,15 +707,14 @@ namespace ParaLab
 
                     if (voutra.Count != 0)
                     {
-                        int numSteps = 30;
+                        int numSteps = DataExchangeTools.MaxDataSteps;
                         for (int i = 0; i < numSteps; i++)
                         {
-                            foreach (var item in voutra)
+                            foreach (DataVisualizationScheme scheme in voutra)
                             {
-                                DataVisualizationScheme item2 = (DataVisualizationScheme)item;
-                                graphicsBacks[item2.ComputerFrom].DrawImage(
-                                    item2.PackageImage,
-                                    DataExchangeTools.GetIntermediatePointOnPath(item2.Path, i, numSteps)
+                                graphicsBacks[scheme.ComputerFrom].DrawImage(
+                                    scheme.PackageImage,
+                                    DataExchangeTools.GetIntermediatePointOnPath(scheme.Path, i, numSteps)
                                     );
                             }
                             Application.DoEvents();
@@ -738,11 +734,10 @@ namespace ParaLab
                     Pen pen = new Pen(Color.Red, 4);
                     if (vintra.Count != 0)
                     {
-                        foreach (var item in vintra)
+                        foreach (DataVisualizationScheme scheme in vintra)
                         {
-                            DataVisualizationScheme item2 = (DataVisualizationScheme)item;
-                            for (int i = 0; i < item2.Path.Count - 1; i++)
-                                graphicsBacks[item2.ComputerFrom].DrawLine(pen, item2.Path[i], item2.Path[i + 1]);
+                            for (int i = 0; i < scheme.Path.Count - 1; i++)
+                                graphicsBacks[scheme.ComputerFrom].DrawLine(pen, scheme.Path[i], scheme.Path[i + 1]);
                         }
                         // In highlighting mode each phase is shown (DoEvents puts it on the screen)
                         // and stays for 8 × TimeDataDelay milliseconds, which is 400 ms by default.
@@ -754,12 +749,11 @@ namespace ParaLab
 
                     if (vinter.Count != 0)
                     {
-                        foreach (var item in vinter)
+                        foreach (DataVisualizationScheme scheme in vinter)
                         {
-                            DataVisualizationScheme item2 = (DataVisualizationScheme)item;
-                            for (int i = 0; i < item2.Path.Count - 1; i++)
-                                DataExchangeTools.HighlightPipe(graphicsBack, pen, item2.Path[i], item2.Path[i + 1],
-                                experiment.Topology.AreComputersLinked(item2.ComputerFrom, item2.ComputerTo));
+                            for (int i = 0; i < scheme.Path.Count - 1; i++)
+                                DataExchangeTools.HighlightPipe(graphicsBack, pen, scheme.Path[i], scheme.Path[i + 1],
+                                experiment.Topology.AreComputersLinked(scheme.ComputerFrom, scheme.ComputerTo));
                         }
                         Application.DoEvents();
                         Thread.Sleep(TimeDataDelay * 8);
@@ -768,11 +762,10 @@ namespace ParaLab
 
                     if (voutra.Count != 0)
                     {
-                        foreach (var item in voutra)
+                        foreach (DataVisualizationScheme scheme in voutra)
                         {
-                            DataVisualizationScheme item2 = (DataVisualizationScheme)item;
-                            for (int i = 0; i < item2.Path.Count - 1; i++)
-                                graphicsBacks[item2.ComputerTo].DrawLine(pen, item2.Path[i], item2.Path[i + 1]);
+                            for (int i = 0; i < scheme.Path.Count - 1; i++)
+                                graphicsBacks[scheme.ComputerTo].DrawLine(pen, scheme.Path[i], scheme.Path[i + 1]);
                         }
                         Application.DoEvents();
                         Thread.Sleep(TimeDataDelay * 8);
