@@ -1269,11 +1269,11 @@ namespace ParaLab
         private void toolStripMenuItemResultsFromAll_Click(object sender, EventArgs e)
         {
             List<Experiment> experiments = new List<Experiment>();
-            for (int experimentIndex = 0; experimentIndex < Results.Count; ++experimentIndex)
-                experiments.AddRange(Results[experimentIndex]);
+            for (int i = 0; i < Results.Count; ++i)
+                experiments.AddRange(Results[i]);
 
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
-            int experimentIndex_ = formExperiment.ExperimentIndex;
+            int experimentIndex = formExperiment.ExperimentIndex;
 
             FormResults formResults = new FormResults(experiments);
             formResults.ShowDialog();
@@ -1286,9 +1286,9 @@ namespace ParaLab
             if (formResults.RestoringExperiment == null)
                 return;
 
-            Experiments[experimentIndex_] = (Experiment)formResults.RestoringExperiment.Clone();
-            formExperiment.InitFormByExperiment(experimentIndex_, Experiments[experimentIndex_]);
-            CorrectMenu(formExperiment, Experiments[experimentIndex_]);
+            Experiments[experimentIndex] = (Experiment)formResults.RestoringExperiment.Clone();
+            formExperiment.InitFormByExperiment(experimentIndex, Experiments[experimentIndex]);
+            CorrectMenu(formExperiment, Experiments[experimentIndex]);
         }
 
         private void toolStripMenuItemWindow_DropDownOpening(object sender, EventArgs e)
@@ -1539,8 +1539,8 @@ namespace ParaLab
 
         private void toolStripMenuItemStop_Click(object sender, EventArgs e)
         {
-            foreach (FormExperiment experiment in runningExperiments)
-                experiment.IsNeedStop = true;
+            foreach (FormExperiment formExperiment in runningExperiments)
+                formExperiment.IsNeedStop = true;
             isNeedStopSeries = true;
         }
 
