@@ -155,79 +155,79 @@ namespace ParaLab
         private void FormNetworkProperties_FormClosing(object sender, FormClosingEventArgs e)
         {
             bool shown = false;
-            double data;
+            double latency;
             try
             {
-                data = Tools.ParseDouble(textBoxLatency.Text);
-                if (Double.IsNaN(data))
+                latency = Tools.ParseDouble(textBoxLatency.Text);
+                if (Double.IsNaN(latency))
                     throw new FormatException();
             }
             catch
             {
-                data = trackBarLatency.Value;
+                latency = trackBarLatency.Value;
                 if (!shown)
                 {
                     Tools.ShowInvalidValueMessage();
                     shown = true;
                 }
             }
-            if (data < trackBarLatency.Minimum)
+            if (latency < trackBarLatency.Minimum)
             {
-                data = trackBarLatency.Minimum;
+                latency = trackBarLatency.Minimum;
                 if (!shown)
                 {
                     Tools.ShowSmallValueMessage();
                     shown = true;
                 }
             }
-            if (data > trackBarLatency.Maximum)
+            if (latency > trackBarLatency.Maximum)
             {
-                data = trackBarLatency.Maximum;
+                latency = trackBarLatency.Maximum;
                 if (!shown)
                 {
                     Tools.ShowLargeValueMessage();
                     shown= true;
                 }
             }
-            NetworkLatency = data;
+            NetworkLatency = latency;
 
             // The shared shown flag means at most one message covers both boxes, with latency
             // checked first.
-            double data2;
+            double bandwidth;
             try
             {
-                data2 = Tools.ParseDouble(textBoxBandwidth.Text);
-                if (Double.IsNaN(data2))
+                bandwidth = Tools.ParseDouble(textBoxBandwidth.Text);
+                if (Double.IsNaN(bandwidth))
                     throw new FormatException();
             }
             catch
             {
-                data2 = trackBarBandwidth.Value;
+                bandwidth = trackBarBandwidth.Value;
                 if (!shown)
                 {
                     Tools.ShowInvalidValueMessage();
                     shown = true;
                 }
             }
-            if (data2 < trackBarBandwidth.Minimum)
+            if (bandwidth < trackBarBandwidth.Minimum)
             {
-                data2 = trackBarBandwidth.Minimum;
+                bandwidth = trackBarBandwidth.Minimum;
                 if (!shown)
                 {
                     Tools.ShowSmallValueMessage();
                     shown = true;
                 }
             }
-            if (data2 > trackBarBandwidth.Maximum)
+            if (bandwidth > trackBarBandwidth.Maximum)
             {
-                data2 = trackBarBandwidth.Maximum;
+                bandwidth = trackBarBandwidth.Maximum;
                 if (!shown)
                 {
                     Tools.ShowLargeValueMessage();
                     shown = true;
                 }
             }
-            NetworkBandwidth = data2;
+            NetworkBandwidth = bandwidth;
 
             // Any correction keeps the dialog open so the user sees the adjusted values. A second
             // close with valid text then goes through.
