@@ -63,12 +63,12 @@ namespace ParaLab
                 if (p1.Y < p2.Y)
                 {
                     startAngle = (float)(-Math.Asin((double)R / radius) * 180 / (float)Math.PI);
-                    sweepAngle = (float)(-(double)startAngle * 2);
+                    sweepAngle = -startAngle * 2;
                 }
                 else
                 {
                     startAngle = (float)(Math.Asin((double)R / radius) * 180 / (float)Math.PI);
-                    sweepAngle = (float)(-(double)startAngle * 2);
+                    sweepAngle = -startAngle * 2;
                 }
             }
             else

@@ -93,7 +93,7 @@ namespace ParaLab
                                      header,
                                      pack,
                                      Math.Round(exper.Task.TimeAll, 2).ToString(),
-                                     "" + exper.Task.IsSolved + "" };
+                                     exper.Task.IsSolved.ToString() };
 
                 DataGridViewRow gridRow = new DataGridViewRow();
                 gridRow.CreateCells(dataGridViewExperiments, row);

@@ -80,21 +80,21 @@ namespace ParaLab
                 // an arrow step of 1.
                 int scale = step != 0 ? (step / 100 + 1) * 100 : 1;
 
-                numericUpDownFrom.Minimum = numericUpDownTo.Minimum = (decimal)minDataCount;
-                numericUpDownFrom.Maximum = numericUpDownTo.Maximum = (decimal)maxDataCount;
-                numericUpDownFrom.Increment = numericUpDownTo.Increment = (decimal)scale;
-                numericUpDownFrom.Value = (decimal)minDataCount;
-                numericUpDownTo.Value = (decimal)maxDataCount;
+                numericUpDownFrom.Minimum = numericUpDownTo.Minimum = minDataCount;
+                numericUpDownFrom.Maximum = numericUpDownTo.Maximum = maxDataCount;
+                numericUpDownFrom.Increment = numericUpDownTo.Increment = scale;
+                numericUpDownFrom.Value = minDataCount;
+                numericUpDownTo.Value = maxDataCount;
                 numericUpDownNumExperiments.Value = 2;
             }
             if (radioButtonNumComputers.Checked == true)
             {
-                numericUpDownFrom.Minimum = numericUpDownTo.Minimum = (decimal)minNumComputers;
-                numericUpDownFrom.Maximum = numericUpDownTo.Maximum = (decimal)maxNumComputers;
+                numericUpDownFrom.Minimum = numericUpDownTo.Minimum = minNumComputers;
+                numericUpDownFrom.Maximum = numericUpDownTo.Maximum = maxNumComputers;
                 numericUpDownFrom.Increment = numericUpDownTo.Increment =
                     1;
-                numericUpDownFrom.Value = (decimal)minNumComputers;
-                numericUpDownTo.Value = (decimal)maxNumComputers;
+                numericUpDownFrom.Value = minNumComputers;
+                numericUpDownTo.Value = maxNumComputers;
                 numericUpDownNumExperiments.Value = 2;
             }
             if (radioButtonNumProcessors.Checked == true)
