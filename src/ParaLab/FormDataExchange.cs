@@ -303,11 +303,6 @@ namespace ParaLab
    
     #region Fields
 
-    /// <summary>
-    /// This field is not the local flag of the same name used in the handlers.
-    /// </summary>
-    private bool errorMessageShown = false;
-
     private int packageHeaderSize;
 
     private int packageFullSize;
