@@ -228,27 +228,27 @@ namespace ParaLab
         public override DialogResult SetTaskProperties()
         {
             // инициализация формы диалога
-            FormDifferentialEquationProperties mTaskProperties = new FormDifferentialEquationProperties(MinDataCount, MaxDataCount, DataCountStep);
+            FormDifferentialEquationProperties formProperties = new FormDifferentialEquationProperties(MinDataCount, MaxDataCount, DataCountStep);
             // выставляем значения для окна изменения свойств
-            mTaskProperties.BoundaryConditions = BoundaryConditions;
-            mTaskProperties.StartFill = StartFill;
-            mTaskProperties.GridSize = DataCount;
-            mTaskProperties.Epsilon = Epsilon;
-            mTaskProperties.MaxIterations = MaxIterationsInternal;
+            formProperties.BoundaryConditions = BoundaryConditions;
+            formProperties.StartFill = StartFill;
+            formProperties.GridSize = DataCount;
+            formProperties.Epsilon = Epsilon;
+            formProperties.MaxIterations = MaxIterationsInternal;
 
             // вывод формы диалога
-            if (mTaskProperties.ShowDialog() == DialogResult.OK)
+            if (formProperties.ShowDialog() == DialogResult.OK)
             {
                 // если нажата кнопка 'ОК', то устанавливаем новые свойства
-                BoundaryConditions = mTaskProperties.BoundaryConditions;
-                StartFill = mTaskProperties.StartFill;
-                DataCount = mTaskProperties.GridSize;
-                Epsilon = mTaskProperties.Epsilon;
-                MaxIterationsInternal = mTaskProperties.MaxIterations;
+                BoundaryConditions = formProperties.BoundaryConditions;
+                StartFill = formProperties.StartFill;
+                DataCount = formProperties.GridSize;
+                Epsilon = formProperties.Epsilon;
+                MaxIterationsInternal = formProperties.MaxIterations;
             }
 
-            DialogResult res = mTaskProperties.DialogResult;
-            mTaskProperties.Dispose();
+            DialogResult res = formProperties.DialogResult;
+            formProperties.Dispose();
 
             // возвращаем код нажатой кнопки
             return res;
