@@ -320,7 +320,7 @@ namespace ParaLab
                         for(int i = 0; i < NumCores; i++)
                         {
                             double currStateY = prevStateY + hPartHeight;
-                            int partDotH = Convert.ToInt32(Convert.ToDouble(currStateY - prevStateY) / 12);
+                            int partDotH = Convert.ToInt32((currStateY - prevStateY) / 12);
                             // The largest dot count over all strips becomes the denominator for
                             // the strip progress.
                             caclulatedDotsPerCoreInAllDataState = Math.Max(partDotH * dotW, caclulatedDotsPerCoreInAllDataState);
@@ -363,13 +363,13 @@ namespace ParaLab
                             }
                             // Strips split the plot's −100..100 range in proportion to their share
                             // of the grid. The last strip ends exactly at 100.
-                            double Texti = 200.0 * i / NumCores - 100;
-                            double Textf = 200.0 * (i + 1) / NumCores - 100;
+                            double xStart = 200.0 * i / NumCores - 100;
+                            double xEnd = 200.0 * (i + 1) / NumCores - 100;
                             if (i + 1 == NumCores)
                             {
-                                Textf = 100;
+                                xEnd = 100;
                             }
-                            Plot partSolution = PlotComponents.Triangulator.SurfaceValueArray(Solve3d, Texti, Textf, -100,100);
+                            Plot partSolution = PlotComponents.Triangulator.SurfaceValueArray(Solve3d, xStart, xEnd, -100,100);
                             partSolution.ColorFront = Tools.GetStandardColor(i);
                             partSolution.ColorBack = Tools.GetStandardColor(i);
                             partSolution.Information.Name = "CurrentSolution" + i.ToString();
@@ -438,10 +438,10 @@ namespace ParaLab
             DrawCoreData(g, new Rectangle(10, 10, 80, 80), core, -1);
             // This gives the core's [a, b) row range as computed in MakeStep, and it is printed as
             // the caption.
-            int[] sequence = GetRowLocation(core);
+            int[] rowLocation = GetRowLocation(core);
             // MakeStep has already incremented Iteration, so the step just shown is Iteration − 1.
             g.DrawString(Tools.MakeStringByTemplate(Resources.IterationPicturesNumber, (Iteration - 1).ToString()), font, Brushes.Black, 100, 30);
-            g.DrawString(Tools.MakeStringByTemplate(Resources.IterationPicturesComment, core, sequence[0], sequence[1]), font, Brushes.Black, 100, 50);
+            g.DrawString(Tools.MakeStringByTemplate(Resources.IterationPicturesComment, core, rowLocation[0], rowLocation[1]), font, Brushes.Black, 100, 50);
             
             g.Dispose();
             font.Dispose();
