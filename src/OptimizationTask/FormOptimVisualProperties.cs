@@ -207,7 +207,7 @@ namespace ParaLab
             {
                 if (iTempControl is Label)
                 {
-                    Point tempPoint = (Point)iTempControl.GetType().GetProperty("Location").GetValue(iTempControl, null);
+                    Point tempPoint = iTempControl.Location;
                     if (tempPoint.Y == button.Location.Y)
                     {
                         name = iTempControl.Text;

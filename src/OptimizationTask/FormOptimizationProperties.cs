@@ -186,41 +186,41 @@ namespace ParaLab
         private void textBoxFunctionIndex_Leave(object sender, EventArgs e)
         {
             int value = 0;
-            // Despite its name, the flag is set once a message has been shown. It stops a second
-            // message for the same input, so a parse failure that falls back to a default never
-            // also reports a range problem.
-            bool noErrorFlag = false;
+            // The flag is set once a message has been shown. It stops a second message for the
+            // same input, so a parse failure that falls back to a default never also reports a
+            // range problem.
+            bool errorMessageShown = false;
             try
             {
                 // Int32.Parse uses the current culture and accepts surrounding white space; any
                 // failure, including a number beyond the Int32 range, lands in the catch.
                 value = Int32.Parse(textBoxFunctionIndex.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value < 1)
             {
                 value = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value > 100)
             {
                 value = 100;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowLargeValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -236,36 +236,36 @@ namespace ParaLab
         private void textBoxNumConstraints_Leave(object sender, EventArgs e)
         {
             int value = 0;
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
             try
             {
                 value = Int32.Parse(textBoxNumConstraints.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value < 0)
             {
                 value = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value > 3)
             {
                 value = 3;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowLargeValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -280,28 +280,28 @@ namespace ParaLab
         private void textBoxMethodParameter_Leave(object sender, EventArgs e)
         {
             double value = 0;
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
             try
             {
                 // Parsed with the invariant culture, so the decimal separator is '.' (or a comma).
                 value = Tools.ParseDouble(textBoxMethodParameter.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 1.5;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value <= 1.0)
             {
                 value = 1.5;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -315,27 +315,27 @@ namespace ParaLab
         private void textBoxReservation_Leave(object sender, EventArgs e)
         {
             double value = 0;
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
             try
             {
                 value = Tools.ParseDouble(textBoxReservation.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value < 0.0)
             {
                 value = 0.0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -350,27 +350,27 @@ namespace ParaLab
         private void textBoxEpsilon_Leave(object sender, EventArgs e)
         {
             double value = 0;
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
             try
             {
                 value = Tools.ParseDouble(textBoxEpsilon.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 0.01;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value <= 0.0)
             {
                 value = 0.00001;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -384,27 +384,27 @@ namespace ParaLab
         private void textBoxMaxIterations_Leave(object sender, EventArgs e)
         {
             int value = 0;
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
             try
             {
                 value = Int32.Parse(textBoxMaxIterations.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 value = 2000;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (value <= 0)
             {
                 value = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
 
@@ -423,37 +423,37 @@ namespace ParaLab
             double doubleValue = 0;
             // One flag serves all six checks, so only the first correction in the form produces a
             // message and later corrections are applied silently.
-            bool noErrorFlag = false;
+            bool errorMessageShown = false;
 
             try
             {
                 intValue = Int32.Parse(textBoxFunctionIndex.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 intValue = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (intValue < 1)
             {
                 intValue = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (intValue > 100)
             {
                 intValue = 100;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowLargeValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             // Each value is stored as soon as it is checked, so the text boxes show corrected
@@ -466,31 +466,31 @@ namespace ParaLab
             {
                 intValue = Int32.Parse(textBoxNumConstraints.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 intValue = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (intValue < 0)
             {
                 intValue = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (intValue > 3)
             {
                 intValue = 3;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowLargeValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             NumConstraints = intValue;
@@ -501,22 +501,22 @@ namespace ParaLab
             {
                 doubleValue = Tools.ParseDouble(textBoxMethodParameter.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 doubleValue = 1.5;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (doubleValue <= 1.0)
             {
                 doubleValue = 1.5;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             MethodParameter = doubleValue;
@@ -527,22 +527,22 @@ namespace ParaLab
             {
                 doubleValue = Tools.ParseDouble(textBoxReservation.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 doubleValue = 0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (doubleValue < 0.0)
             {
                 doubleValue = 0.0;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             Reservation = doubleValue;
@@ -553,22 +553,22 @@ namespace ParaLab
             {
                 doubleValue = Tools.ParseDouble(textBoxEpsilon.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 doubleValue = 0.01;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (doubleValue <= 0.0)
             {
                 doubleValue = 0.00001;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             Epsilon = doubleValue;
@@ -579,22 +579,22 @@ namespace ParaLab
             {
                 intValue = Int32.Parse(textBoxMaxIterations.Text);
             }
-            catch (Exception eValue)
+            catch (Exception)
             {
                 intValue = 2000;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowInvalidValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             if (intValue <= 0)
             {
                 intValue = 1;
-                if (noErrorFlag == false)
+                if (errorMessageShown == false)
                 {
                     Tools.ShowSmallValueMessage();
-                    noErrorFlag = true;
+                    errorMessageShown = true;
                 }
             }
             MaxIterations = intValue;
@@ -603,7 +603,7 @@ namespace ParaLab
 
             // Any correction keeps the dialog open so the user can see the replaced values.
             // Pressing OK again then closes it, since the text now passes every check.
-            if (noErrorFlag == true)
+            if (errorMessageShown == true)
                 e.Cancel = true;
         }
 
