@@ -48,8 +48,8 @@ namespace ParaLab
 		/// из конструктора наследуемого класса.</remarks>
 		public ArraySortTask(int numComputers, int numProcessors, int numCores) : base(numComputers, numProcessors, numCores)
 		{
-			// 500 equals MinDataCount, so a new task starts at the smallest allowed size.
-			DataCount = 500;
+			// A new task starts at the smallest allowed size.
+			DataCount = MinDataCount;
 
 			// The keys "LightColor", "DarkColor" and "SelectionColor" are looked up by name in the
 			// drawing code, so renaming a key here breaks those lookups.
@@ -296,8 +296,8 @@ namespace ParaLab
 				int line_x = rect.X + i;
 				// Bar height grows in proportion to the value. Values come from Next(MaxDataItem),
 				// so they lie in 0..999 and a bar never fills the full height.
-				int line_y = drawData[index] * height / MaxDataItem;
-				g.DrawLine(pen, line_x, rect.Y + rect.Height, line_x, rect.Y + rect.Height - line_y);
+				int barHeight = drawData[index] * height / MaxDataItem;
+				g.DrawLine(pen, line_x, rect.Y + rect.Height, line_x, rect.Y + rect.Height - barHeight);
 				pen.Dispose();
 			}
 		}
@@ -318,21 +318,21 @@ namespace ParaLab
 			// the clone is built by reflection on the runtime type; otherwise CreateInstance
 			// throws. The new instance runs the base constructor again, so its colour theme is
 			// rebuilt from the defaults and not copied from this one.
-			ArraySortTask maxTask = (ArraySortTask)Activator.CreateInstance(GetType(), newNumComputers, newNumProcessors, newNumCores);
+			ArraySortTask newTask = (ArraySortTask)Activator.CreateInstance(GetType(), newNumComputers, newNumProcessors, newNumCores);
 
-			maxTask.data = new int[DataCount];
-			maxTask.origData = new int[DataCount];
+			newTask.data = new int[DataCount];
+			newTask.origData = new int[DataCount];
 			// DataCount must match the copied arrays, because the drawing code indexes data by
 			// DataCount.
-			maxTask.DataCount = DataCount;
+			newTask.DataCount = DataCount;
 
 			// Both arrays are copied, not shared, so sorting in the clone leaves this task's data
 			// untouched. This assumes GenerateInitData has already run, since data and origData
 			// are null until then.
-			Array.Copy(data, maxTask.data, DataCount);
-			Array.Copy(origData, maxTask.origData, DataCount);
+			Array.Copy(data, newTask.data, DataCount);
+			Array.Copy(origData, newTask.origData, DataCount);
 
-			return maxTask;
+			return newTask;
 		}
 
 		/// <summary>
