@@ -236,8 +236,8 @@ namespace ParaLab
 
             if (Iteration == 1 && !preStart)
             {
-                Bitmap flowerPicture = new Bitmap(400, 100);
-                Graphics graphics = Graphics.FromImage(flowerPicture);
+                Bitmap picture = new Bitmap(400, 100);
+                Graphics graphics = Graphics.FromImage(picture);
                 Font font = new Font("Arial", 8);
 
                 DrawCoreData(graphics, new Rectangle(3, 3, 44, 44), core,
@@ -255,12 +255,12 @@ namespace ParaLab
                 graphics.Dispose();
                 font.Dispose();
 
-                res.Add(flowerPicture);
+                res.Add(picture);
             }
 
             if (Iteration > 1)
             {
-                int actitnum = Iteration - 1;
+                int iterationNum = Iteration - 1;
                 int fromCore = -1;
                 for (int i = 0; i < ExchangePairs.Count; i++)
                 {
@@ -273,18 +273,18 @@ namespace ParaLab
                 {
                     return res;
                 }
-                Bitmap flowerPicture = new Bitmap(400, 100);
-                Graphics graphics = Graphics.FromImage(flowerPicture);
+                Bitmap picture = new Bitmap(400, 100);
+                Graphics graphics = Graphics.FromImage(picture);
                 Font font = new Font("Arial", 8);
                 Pen blackPen = new Pen(Color.Black);
 
                 graphics.DrawRectangle(blackPen, 2, 0, 396, 60);
-                string act = actitnum % 2 == 0 ? Properties.Resources.Even : Properties.Resources.Odd;
-                act = act.Substring(0, 1).ToUpper() + (act.Substring(1));
-                act += " " + Properties.Resources.Iteration.Substring(0, 1).ToLower() 
+                string caption = iterationNum % 2 == 0 ? Properties.Resources.Even : Properties.Resources.Odd;
+                caption = caption.Substring(0, 1).ToUpper() + (caption.Substring(1));
+                caption += " " + Properties.Resources.Iteration.Substring(0, 1).ToLower() 
                            + Properties.Resources.Iteration.Substring(1) + " " 
-                           + actitnum;
-                graphics.DrawString(act, font,
+                           + iterationNum;
+                graphics.DrawString(caption, font,
                                     Brushes.Black, 4, 4);
                 graphics.DrawRectangle(blackPen, 130, 6, 8, 8);
                 SolidBrush brush;
@@ -294,8 +294,8 @@ namespace ParaLab
                 graphics.DrawString(Properties.Resources.CoreBlock + " " + core, font,
                                     Brushes.Black, 142, 5);
                 graphics.DrawRectangle(blackPen, 250, 6, 8, 8);
-                Color selecttionColor = ColorTheme["SelectionColor"].Color;
-                brush = new SolidBrush(selecttionColor);
+                Color selectionColor = ColorTheme["SelectionColor"].Color;
+                brush = new SolidBrush(selectionColor);
                 graphics.FillRectangle(brush, 251, 7, 7, 7);
                 graphics.DrawString(Properties.Resources.CoreBlock + " " + fromCore, font,
                                     Brushes.Black, 262, 5);
@@ -308,22 +308,22 @@ namespace ParaLab
                     DrawCoreData(graphics, new Rectangle(4, 20, 50, 30), core,
                                  lightColor, darkColor, prevStepData);
                     DrawCoreData(graphics, new Rectangle(64, 20, 50, 30), fromCore,
-                                 Color.Yellow, selecttionColor, prevStepData);
+                                 Color.Yellow, selectionColor, prevStepData);
 
                     DrawCoreData(graphics, new Rectangle(200, 20, 50, 30), core,
                                  lightColor, darkColor, data);
                     DrawCoreData(graphics, new Rectangle(260, 20, 50, 30), fromCore,
-                                 Color.Yellow, selecttionColor, data);
+                                 Color.Yellow, selectionColor, data);
                 }
                 else
                 {
                     DrawCoreData(graphics, new Rectangle(4, 20, 50, 30), fromCore,
-                                 Color.Yellow, selecttionColor, prevStepData);
+                                 Color.Yellow, selectionColor, prevStepData);
                     DrawCoreData(graphics, new Rectangle(64, 20, 50, 30), core,
                                  lightColor, darkColor, prevStepData);
 
                     DrawCoreData(graphics, new Rectangle(200, 20, 50, 30), fromCore,
-                                 Color.Yellow, selecttionColor, data);
+                                 Color.Yellow, selectionColor, data);
                     DrawCoreData(graphics, new Rectangle(260, 20, 50, 30), core,
                                  lightColor, darkColor, data);
                 }
@@ -339,7 +339,7 @@ namespace ParaLab
                 blackPen.Dispose();
                 brush.Dispose();
 
-                res.Add(flowerPicture);
+                res.Add(picture);
             }
 
             return res;
