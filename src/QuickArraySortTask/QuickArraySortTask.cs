@@ -30,11 +30,11 @@ namespace ParaLab
 
             // Blocks are equal except the last one, which also takes the remainder; with 10 items
             // and 4 cores the bounds are 0-1, 2-3, 4-5, 6-9.
-            int r = DataCount / NumCores;
+            int blockSize = DataCount / NumCores;
             for (int i = 0; i < NumCores; i++)
             {
-                firstElem[i] = i * r;
-                lastElem[i] = (i + 1) * r - 1;
+                firstElem[i] = i * blockSize;
+                lastElem[i] = (i + 1) * blockSize - 1;
             }
             lastElem[NumCores - 1] = DataCount - 1;
 
@@ -157,13 +157,13 @@ namespace ParaLab
                 // the integer mean of its block; a long sum avoids int overflow on large blocks.
                 int baseIndex = i / step * step;
 
-                long summ = 0;
+                long sum = 0;
                 for (int j = firstElem[baseIndex]; j <= lastElem[baseIndex]; ++j)
-                    summ += data[j];
+                    sum += data[j];
 
                 // An empty block at baseIndex (lastElem = firstElem - 1) is divided by one and gives
                 // the pivot 0.
-                pivotElements[i] = (int)(summ / Math.Max(1, (int)lastElem[baseIndex] - (int)firstElem[baseIndex] + 1));
+                pivotElements[i] = (int)(sum / Math.Max(1, lastElem[baseIndex] - firstElem[baseIndex] + 1));
             }
             // Collective MPI operation
             int iterNum = Convert.ToInt32(Math.Log(this.NumCores, 2));
@@ -199,15 +199,15 @@ namespace ParaLab
 
             for (int i = 0; i < NumCores; ++i)
             {
-                int n = -1;
+                int partner = -1;
                 if ((i & l) == 0)
-                    n = i + l;
+                    partner = i + l;
                 else
-                    n = i - l;
+                    partner = i - l;
 
                 // The send size is a nominal half of an equal block, used only for time estimates;
                 // the real blocks may be larger or smaller after earlier splits.
-                ExchangePairs.Add(new DataExchangePair(i, n, Convert.ToInt32(DataCount / (2 * NumCores))));
+                ExchangePairs.Add(new DataExchangePair(i, partner, DataCount / (2 * NumCores)));
             }
         }
 
@@ -228,7 +228,7 @@ namespace ParaLab
                 for (int i = 0; i < temp_array.Length; ++i)
                     data[firstElem[comp_num] + i] = temp_array[i];
 
-                OperationCounts[comp_num] = (int)lastElem[comp_num] - (int)firstElem[comp_num] + 1;
+                OperationCounts[comp_num] = lastElem[comp_num] - firstElem[comp_num] + 1;
             }
         }
 
@@ -330,7 +330,7 @@ namespace ParaLab
                 DrawCoreData(g, new Rectangle(4, 4, 50, 25), core, LightColor, DarkColor, prevStepData);
                 // Pivot line height is scaled to the 25-pixel block height relative to
                 // MaxDataItem.
-                g.DrawLine(Pens.Red, 58, 29, 58, 29 - 25 * (int)pivotElements[core] / MaxDataItem);
+                g.DrawLine(Pens.Red, 58, 29, 58, 29 - 25 * pivotElements[core] / MaxDataItem);
                 g.DrawString(Resources.OrigDataBlockOnComputer, f, Brushes.Black, 70, 15);
                 additionalHeight = 50;
             }
@@ -353,7 +353,7 @@ namespace ParaLab
 
             if (Iteration <= MaxIterations)
             {
-                g.DrawLine(Pens.Red, 58, 29 + additionalHeight, 58, 29 + additionalHeight - 25 * (int)pivotElements[core] / MaxDataItem);
+                g.DrawLine(Pens.Red, 58, 29 + additionalHeight, 58, 29 + additionalHeight - 25 * pivotElements[core] / MaxDataItem);
                 g.DrawString(Tools.MakeStringByTemplate(Resources.AfterSwapingWithComp, pairTo), f, Brushes.Black, 70, 15 + additionalHeight);
             }
             else
