@@ -46,7 +46,7 @@ namespace ParaLab
 
         protected override void InitSendingPairs(int start, int[] farm)
         {
-            int degree = Convert.ToInt32(Math.Log((double)NumCores, (double)2));
+            int degree = Convert.ToInt32(Math.Log(NumCores, 2));
             if (Iteration - 1 < degree)
             {
                 ExchangePairs.Clear();
@@ -55,16 +55,16 @@ namespace ParaLab
                 int mask = NumCores >> Iteration;
                 for (int i = 0; i < NumCores; i++)
                 {
-                    int source = -1;
+                    int partner = -1;
                     // A core with the mask bit clear pairs upward, one with it set pairs downward,
                     // so each pair appears once from each side.
                     if ((i & mask) == 0)
-                        source = i + mask;
+                        partner = i + mask;
                     else
-                        source = i - mask;
+                        partner = i - mask;
                     // Each exchange carries one core's block; integer division drops any remainder
                     // of DataCount over NumCores.
-                    ExchangePairs.Add(new DataExchangePair(i, source, DataCount / NumCores));
+                    ExchangePairs.Add(new DataExchangePair(i, partner, DataCount / NumCores));
                 }
                 minimumIteration = 2;
             }
@@ -102,10 +102,10 @@ namespace ParaLab
 
         public override double GetParallelExchangeTime(Topology topology)
         {
-            double bandwith = topology[0].NetworkBandwidth * 1024.0 * 1024 / 1000000; // MB/s
+            double bandwidth = topology[0].NetworkBandwidth * 1024.0 * 1024 / 1000000; // MB/s
             return (2.0 * DataCount / topology.NumCores * 0.001 / topology.GetCore(0).Power
                 + topology[0].NetworkLatency
-                + UnitDataSize * (DataCount / topology.NumCores) / bandwith) * 
+                + UnitDataSize * (DataCount / topology.NumCores) / bandwidth) * 
                 (Math.Log(topology.NumCores, 2) + topology.NumCores / 2 + 1);
         }
     }
