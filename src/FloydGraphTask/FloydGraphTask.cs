@@ -171,7 +171,7 @@ namespace ParaLab
             {
                 this.ExchangePairs.Clear();
 
-                // Exchange by raws
+                // Exchange by rows
                 for (int number = 0; number < Side; number++)
                 {
                     int row = (Iteration - 1) % Side;
@@ -345,9 +345,9 @@ namespace ParaLab
 
         public override double GetParallelExchangeTime(Topology topology)
         {
-            double min_bandw = ((topology[0].NetworkBandwidth * 1024.0) * 1024.0) / 1000000.0;
-            return (double)DataCount * Math.Log((double)topology.NumCores, 2.0) *
-                (topology[0].NetworkLatency + (UnitDataSize * DataCount) / min_bandw);
+            double bandwidth = ((topology[0].NetworkBandwidth * 1024.0) * 1024.0) / 1000000.0;
+            return DataCount * Math.Log(topology.NumCores, 2.0) *
+                (topology[0].NetworkLatency + (UnitDataSize * DataCount) / bandwidth);
         }
     }
 }
