@@ -217,18 +217,18 @@ namespace ParaLab
                 int shiftX = rect.X + (rect.Width - area) / 2;
                 int shiftY = rect.Y + (rect.Height - area) / 2;
 
-                SolidBrush sb1 = new SolidBrush(ColorTheme["LightColor"].Color);
-                SolidBrush sb2 = new SolidBrush(ColorTheme["DarkColor"].Color);
+                SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+                SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
 
                 for (int row = 0; row < DataCount; row++)
                     for (int col = 0; col < DataCount; col++)
                     {
                         if (this.matrixState[row, col] == true)
-                            g.FillRectangle(sb1, shiftX + col * k, shiftY + row * k, k, k);
+                            g.FillRectangle(lightBrush, shiftX + col * k, shiftY + row * k, k, k);
                         else
-                            g.FillRectangle(sb2, shiftX + col * k, shiftY + row * k, k, k);
+                            g.FillRectangle(darkBrush, shiftX + col * k, shiftY + row * k, k, k);
                     }
-                sb1.Dispose(); sb2.Dispose();
+                lightBrush.Dispose(); darkBrush.Dispose();
             }        
         }
 
@@ -243,8 +243,8 @@ namespace ParaLab
                 int shiftY = rect.Y + (rect.Height - area) / 2;
 
                 Pen pen = new Pen(ColorTheme["DarkColor"].Color);
-                SolidBrush sb1 = new SolidBrush(ColorTheme["LightColor"].Color);
-                SolidBrush sb2 = new SolidBrush(ColorTheme["DarkColor"].Color);
+                SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+                SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
 
                 // Rows keep their global position, so each core's block appears at its own height
                 // in the full matrix outline.
@@ -252,11 +252,11 @@ namespace ParaLab
                     for (int col = 0; col < DataCount; col++)
                     {
                         if (this.matrixState[r, col] == true)
-                            g.FillRectangle(sb1, shiftX + col * k, shiftY + r * k, k, k);
+                            g.FillRectangle(lightBrush, shiftX + col * k, shiftY + r * k, k, k);
                         else
-                            g.FillRectangle(sb2, shiftX + col * k, shiftY + r * k, k, k);
+                            g.FillRectangle(darkBrush, shiftX + col * k, shiftY + r * k, k, k);
                     }
-                pen.Dispose(); sb1.Dispose(); sb2.Dispose();
+                pen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
             }
         }
 
@@ -269,8 +269,8 @@ namespace ParaLab
             Graphics g = null;
 
             Pen pen = new Pen(ColorTheme["DarkColor"].Color);
-            SolidBrush sb1 = new SolidBrush(ColorTheme["LightColor"].Color);
-            SolidBrush sb2 = new SolidBrush(ColorTheme["DarkColor"].Color);
+            SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+            SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
 
             Font font = new Font("Arial", 8);
             // The thumbnail matrix is always 50 pixels wide, so each cell is 50 / DataCount
@@ -311,9 +311,9 @@ namespace ParaLab
                     for (int col = 0; col < DataCount; col++)
                     {
                         if (matrixState[row, col] == true)
-                            g.FillRectangle(sb1, 20 + col * k, 10 + row * k, k, k);
+                            g.FillRectangle(lightBrush, 20 + col * k, 10 + row * k, k, k);
                         else
-                            g.FillRectangle(sb2, 20 + col * k, 10 + row * k, k, k);
+                            g.FillRectangle(darkBrush, 20 + col * k, 10 + row * k, k, k);
                     }
 
                 if (core == GetCoreForEquation(Iteration - 2))
@@ -340,9 +340,9 @@ namespace ParaLab
                     for (int col = 0; col < DataCount; col++)
                     {
                         if (matrixState[row, col] == true)
-                            g.FillRectangle(sb1, 20 + col * k, 10 + row * k, k, k);
+                            g.FillRectangle(lightBrush, 20 + col * k, 10 + row * k, k, k);
                         else
-                            g.FillRectangle(sb2, 20 + col * k, 10 + row * k, k, k);
+                            g.FillRectangle(darkBrush, 20 + col * k, 10 + row * k, k, k);
                     }
 
                 if (core == GetCoreForEquation(currentEquation))
@@ -354,7 +354,7 @@ namespace ParaLab
                 bitmaps.Add(bitmap);
             }
 
-            pen.Dispose(); sb1.Dispose(); sb2.Dispose(); font.Dispose();
+            pen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); font.Dispose();
             return bitmaps;
         }
 
