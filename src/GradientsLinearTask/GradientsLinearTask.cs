@@ -160,12 +160,12 @@ namespace ParaLab
             {
                 // в нашому випадку - різні частини (1, 2, 4 float64)
                 // spread-phase
-                int Dim = (int)Math.Log(NumCores, 2);
-                for (int dim = 0; dim < Dim; dim++)
+                int numDims = (int)Math.Log(NumCores, 2);
+                for (int dim = 0; dim < numDims; dim++)
                 {
-                    // This local name hides the field on purpose; the volume doubles with each
-                    // phase, e.g. 8 cores and 64 values gives 16, 32, 64.
-                    int DataCount = (int)(Math.Pow(2, dim + 1) * this.DataCount / NumCores);
+                    // The volume doubles with each phase, e.g. 8 cores and 64 values gives 16, 32,
+                    // 64.
+                    int phaseDataCount = (int)(Math.Pow(2, dim + 1) * DataCount / NumCores);
                     // The partner mask starts at the highest bit and moves down, so with 8 cores
                     // the phases pair cores by bits 4, 2, 1.
                     int neighbour = topology.NumCores >> (dim + 1);
@@ -173,9 +173,9 @@ namespace ParaLab
                     for (int i = 0; i < NumCores; i++)
                     {
                         if ((i & neighbour) == 0)
-                            ExchangePairs.Add(new DataExchangePair(i, i + neighbour, DataCount));
+                            ExchangePairs.Add(new DataExchangePair(i, i + neighbour, phaseDataCount));
                         else
-                            ExchangePairs.Add(new DataExchangePair(i, i - neighbour, DataCount));
+                            ExchangePairs.Add(new DataExchangePair(i, i - neighbour, phaseDataCount));
                     }
                     CalculateStepTimeDataExchange(topology);
                     if (IsNeedDataExchangeVisualization)
@@ -196,13 +196,11 @@ namespace ParaLab
         /// <returns>час у мілісекундах</returns>
         public override double GetSequentialTime(double corePower)
         {
-            double result;
             // This is per-step cost times DataCount steps: 2n³ for n products of size n², plus
             // 13n² for vector work; with n = 10 that is 3300 operations.
-            result = (2.0 * DataCount * DataCount * DataCount + // множення матриці на вектор
+            return (2.0 * DataCount * DataCount * DataCount + // множення матриці на вектор
                 13.0 * DataCount * DataCount) // решта (сума 4-х векторів)
                 * 0.001 / corePower;
-            return result;
         }
 
         /// <summary>
@@ -226,11 +224,11 @@ namespace ParaLab
                 // simply rect.X.
                 int diagramWidth = rect.X + (rect.Width - width) / 2;
 
-                Pen pen1 = new Pen(ColorTheme["LightColor"].Color, 2);
-                Pen pen2 = new Pen(ColorTheme["DarkColor"].Color, 4);
-                Brush brush1 = new SolidBrush(ColorTheme["LightColor"].Color);
-                Brush brush2 = new SolidBrush(ColorTheme["DarkColor"].Color);
-                Brush brush3 = new SolidBrush(Color.LightGray);
+                Pen lightPen = new Pen(ColorTheme["LightColor"].Color, 2);
+                Pen darkPen = new Pen(ColorTheme["DarkColor"].Color, 4);
+                Brush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+                Brush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
+                Brush grayBrush = new SolidBrush(Color.LightGray);
                 Font font = new Font("Arial", 8);
 
                 // draw data
@@ -248,20 +246,20 @@ namespace ParaLab
 
                     // When the approximate bar lies below the exact one, the height is positive;
                     // otherwise it is negative and GDI+ draws nothing, so only undershoot shows.
-                    g.FillRectangle(brush3,
+                    g.FillRectangle(grayBrush,
                         diagramWidth + (curValue) * squareSize, yLeft,
                         squareSize, yRight - yLeft);
 
-                    g.DrawLine(pen2, diagramWidth + (curValue) * squareSize, yLeft, diagramWidth + (curValue + 1) * squareSize, yLeft);
-                    g.DrawLine(pen1, diagramWidth + (curValue) * squareSize, yRight, diagramWidth + (curValue + 1) * squareSize, yRight);
+                    g.DrawLine(darkPen, diagramWidth + (curValue) * squareSize, yLeft, diagramWidth + (curValue + 1) * squareSize, yLeft);
+                    g.DrawLine(lightPen, diagramWidth + (curValue) * squareSize, yRight, diagramWidth + (curValue + 1) * squareSize, yRight);
                 }
 
                 g.DrawString(Properties.Resources.Legend1, font, Brushes.Black, diagramWidth, height - 20);
-                g.FillRectangle(brush2, diagramWidth, height - 3, 20, 8);
+                g.FillRectangle(darkBrush, diagramWidth, height - 3, 20, 8);
                 g.DrawString(Properties.Resources.Legend2, font, Brushes.Black, diagramWidth + 20, height - 5);
-                g.FillRectangle(brush1, diagramWidth + 120, height - 3, 20, 8);
+                g.FillRectangle(lightBrush, diagramWidth + 120, height - 3, 20, 8);
                 g.DrawString(Properties.Resources.Legend3, font, Brushes.Black, diagramWidth + 140, height - 5);
-                pen1.Dispose(); pen2.Dispose(); brush1.Dispose(); brush2.Dispose(); brush3.Dispose(); font.Dispose();
+                lightPen.Dispose(); darkPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); grayBrush.Dispose(); font.Dispose();
             }
         }
 
@@ -282,8 +280,8 @@ namespace ParaLab
                 int diagramWidth = rect.X + (rect.Width - width) / 2;
                 int diagramHeight = rect.Y + (rect.Height - height) / 2;
 
-                Pen pen1 = new Pen(ColorTheme["DarkColor"].Color);
-                Brush brush1 = new SolidBrush(ColorTheme["LightColor"].Color);
+                Pen darkPen = new Pen(ColorTheme["DarkColor"].Color);
+                Brush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
                 Font font = new Font("Arial", 8);
                 
                 // draw data
@@ -301,9 +299,9 @@ namespace ParaLab
                 string label = max.ToString("F3");
                 SizeF labelSize = g.MeasureString(label, font);
 
-                g.DrawRectangle(pen1, diagramWidth, diagramHeight, width, height);
-                g.DrawString(max.ToString("F3"), font, Brushes.Black, diagramWidth + (width - labelSize.Width) / 2, diagramHeight + (height - labelSize.Height) / 2);
-                pen1.Dispose(); brush1.Dispose(); font.Dispose();
+                g.DrawRectangle(darkPen, diagramWidth, diagramHeight, width, height);
+                g.DrawString(label, font, Brushes.Black, diagramWidth + (width - labelSize.Width) / 2, diagramHeight + (height - labelSize.Height) / 2);
+                darkPen.Dispose(); lightBrush.Dispose(); font.Dispose();
             }
         }
 
