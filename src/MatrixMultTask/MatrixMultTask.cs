@@ -17,9 +17,8 @@ namespace ParaLab
             ColorTheme.Add("DarkColor", new ColorThemeElement(ParaLab.Properties.Resources.DarkColorName, Color.FromArgb(0, 77, 115)));
             ColorTheme.Add("SelectionColor", new ColorThemeElement(ParaLab.Properties.Resources.SelectionColorName, Color.FromArgb(255, 170, 50)));
 
-            // The starting size equals MinDataCount, so a new task begins at the smallest allowed
-            // matrix.
-            DataCount = 100;
+            // A new task begins at the smallest allowed matrix.
+            DataCount = MinDataCount;
         }
 
         #endregion
@@ -70,7 +69,7 @@ namespace ParaLab
 
         #endregion
 
-        #region IShadowedComponent implementation
+        #region Task properties dialog
 
         public override DialogResult SetTaskProperties()
         {
