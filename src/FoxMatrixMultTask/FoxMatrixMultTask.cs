@@ -275,7 +275,7 @@ namespace ParaLab
         int xStart = (rect.Width - fullWidth) / 2;
 
         int[] partsWidth = new int[Side]; // ширина всех строк
-        int widthOffset = rect.Height - 20;
+        int textTop = rect.Height - 20;
         // partsWidth[i] is the left x of term i, which is xStart plus the widths of the "C..="
         // prefix and of all earlier terms.
         partsWidth[0] = xStart + (int)g.MeasureString(stage, font).Width; // длина с учетом первой строки
@@ -286,16 +286,16 @@ namespace ParaLab
         // `end` counts the terms already accumulated starting from this row's first A block;
         // indices are reduced mod Side because the sum begins at column selRow and wraps around.
         int end = start + Iteration - 1;
-        g.DrawString(stage, font, Brushes.Black, xStart, widthOffset);
+        g.DrawString(stage, font, Brushes.Black, xStart, textTop);
         // все подходящие блоки уже участвовали в расчетах, их рисуем подсвеченными
         for (int i = start; i <= end; ++i)
-          g.DrawString(strings[i % Side], font, darkBrush, partsWidth[i % Side], widthOffset);
+          g.DrawString(strings[i % Side], font, darkBrush, partsWidth[i % Side], textTop);
         // выделяем текущий рассчитываемый блок данных
         if (Iteration <= MaxIterations)
-          g.DrawString(strings[end % Side], font, selectionBrush, partsWidth[end % Side], widthOffset);
+          g.DrawString(strings[end % Side], font, selectionBrush, partsWidth[end % Side], textTop);
         // рисуем оставшиеся обычным цветом
         for (int i = end + 1; i < start + Side; ++i)
-          g.DrawString(strings[i % Side], font, Brushes.Black, partsWidth[i % Side], widthOffset);
+          g.DrawString(strings[i % Side], font, Brushes.Black, partsWidth[i % Side], textTop);
         font.Dispose();
       }
       pen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); selectionBrush.Dispose();
@@ -488,9 +488,8 @@ namespace ParaLab
       double side = Math.Sqrt(topology.NumCores);
       // This models Side iterations, each multiplying blocks of N²/p elements at 2N/Side
       // operations per element; the 0.001 scaling and core 0's Power set the time unit.
-      double t = side * (DataCount * DataCount / topology.NumCores) *
+      return side * (DataCount * DataCount / topology.NumCores) *
            (2 * DataCount / side) * 0.001 / topology.GetCore(0).Power;
-      return t;
     }
 
     /// <summary>
@@ -507,10 +506,9 @@ namespace ParaLab
       // Each iteration broadcasts with a log2(Side) tree over Side iterations, and there are Side
       // - 1 shifts; each transfer costs latency plus block bytes divided by speed. For example,
       // Side = 4 gives 4*2 + 3 = 11 transfers.
-      double t = (side * Math.Log(side, 2) + (side - 1)) *
+      return (side * Math.Log(side, 2) + (side - 1)) *
         (topology[0].NetworkLatency + UnitDataSize *
         (DataCount * DataCount / topology.NumCores) / speed);
-      return t;
     }
     #endregion // Оценка времени решения задачи
   }
