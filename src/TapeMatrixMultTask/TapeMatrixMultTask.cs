@@ -93,7 +93,7 @@ namespace ParaLab
         {
             // Integer division: the block size is rounded down when DataCount squared is not a
             // multiple of NumCores.
-            int unitDataBytes = this.DataCount * this.DataCount / NumCores;
+            int stripDataCount = this.DataCount * this.DataCount / NumCores;
 
             ExchangePairs.Clear();
             for (int i = 0; i < NumCores; i++)
@@ -109,11 +109,11 @@ namespace ParaLab
                 // data exchange
                 if (i == 0)
                 {
-                    ExchangePairs.Add(new DataExchangePair(0, NumCores - 1, unitDataBytes));
+                    ExchangePairs.Add(new DataExchangePair(0, NumCores - 1, stripDataCount));
                 }
                 else
                 {
-                    ExchangePairs.Add(new DataExchangePair(i, i - 1, unitDataBytes));
+                    ExchangePairs.Add(new DataExchangePair(i, i - 1, stripDataCount));
                 }
             }
 
