@@ -107,8 +107,8 @@ namespace ParaLab
         public MatrixVectorMultTask(int numComputers, int numProcessors, int numCores) 
             : base(numComputers, numProcessors, numCores)
         {
-            // Starts at MinDataCount, the smallest size the dialog allows.
-            this.DataCount = 100;
+            // Starts at the smallest size the dialog allows.
+            this.DataCount = this.MinDataCount;
 
             // The keys "LightColor" and "DarkColor" are looked up by name when drawing; adding a
             // key a second time throws.
