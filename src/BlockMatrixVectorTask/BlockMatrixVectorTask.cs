@@ -45,7 +45,7 @@ namespace ParaLab
             {
 
                 for (int core = 0; core < this.NumCores; core++)
-                    this.OperationCounts[core] = (double)this.DataCount / (double)(Side) * (2 * (double)this.DataCount / (double)(Side) - 1);
+                    this.OperationCounts[core] = (double)this.DataCount / Side * (2 * (double)this.DataCount / Side - 1);
                 base.CalculateStepTimeCalculations(topology);
 
             } else {
@@ -97,17 +97,17 @@ namespace ParaLab
             // conversion to float.
             float cellSide = Math.Min(rect.Width / (2 * Side - 1), rect.Height / Side);
             // Centres one column of cells horizontally.
-            int startX = rect.X + ((int)rect.Width - (int)cellSide) / 2;
-            int startY = rect.Y + ((int)rect.Height - (int)(cellSide * Side)) / 2;
+            int startX = rect.X + (rect.Width - (int)cellSide) / 2;
+            int startY = rect.Y + (rect.Height - (int)(cellSide * Side)) / 2;
 
             Pen drawPen = new Pen(ColorTheme["DarkColor"].Color);
-            SolidBrush whiteBrush = new SolidBrush(ColorTheme["LightColor"].Color);
-            SolidBrush blackBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
+            SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+            SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
             SolidBrush grayBrush = new SolidBrush(Tools.GetColorByValue(0.5, 0, 1, ColorTheme["LightColor"].Color, ColorTheme["DarkColor"].Color));
 
             for (int r = 0; r < Side; r++)
             {
-                g.FillRectangle(whiteBrush, startX, startY + r * cellSide, cellSide, cellSide);
+                g.FillRectangle(lightBrush, startX, startY + r * cellSide, cellSide, cellSide);
                 g.DrawRectangle(drawPen, startX, startY + r * cellSide, cellSide, cellSide);
             }
 
@@ -123,10 +123,10 @@ namespace ParaLab
                 else
                     if (Iteration == 3)
                     {
-                        g.FillRectangle(blackBrush, startX, startY + cellSide * MeshTopology.GetRowByCore(selectedCore, NumComputers, NumCores), cellSide, cellSide);
+                        g.FillRectangle(darkBrush, startX, startY + cellSide * MeshTopology.GetRowByCore(selectedCore, NumComputers, NumCores), cellSide, cellSide);
                     }
             }
-            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose(); grayBrush.Dispose();
+            drawPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); grayBrush.Dispose();
         }
 
         //отрисовка данных процессорного ядра
@@ -138,38 +138,38 @@ namespace ParaLab
             int squareSide = Math.Min(rect.Width, rect.Height);
             // Side + 2 cells leave room for the Side x Side block grid, a one-cell gap and the
             // vector column.
-            float cellSide = (float)squareSide / (float)(Side + 2);
-            int startX = rect.X + ((int)rect.Width - (int)squareSide) / 2;
-            int startY = rect.Y + ((int)rect.Height - (int)(cellSide * Side)) / 2;
+            float cellSide = (float)squareSide / (Side + 2);
+            int startX = rect.X + (rect.Width - squareSide) / 2;
+            int startY = rect.Y + (rect.Height - (int)(cellSide * Side)) / 2;
 
             Pen drawPen = new Pen(ColorTheme["DarkColor"].Color);
-            SolidBrush whiteBrush = new SolidBrush(ColorTheme["LightColor"].Color);
-            SolidBrush blackBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
+            SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+            SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
 
             for (int r = 0; r < Side; r++)
                 for (int c = 0; c < Side; c++)
                 {
                     // Here r advances along x and c along y. The grid is square, so this swap does
                     // not change what is drawn.
-                    g.FillRectangle(whiteBrush, startX + r * cellSide, startY + c * cellSide, cellSide, cellSide);
+                    g.FillRectangle(lightBrush, startX + r * cellSide, startY + c * cellSide, cellSide, cellSide);
                     g.DrawRectangle(drawPen, startX + r * cellSide, startY + c * cellSide, cellSide, cellSide);
                 }
 
-            g.FillRectangle(blackBrush, startX + cellSide * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
+            g.FillRectangle(darkBrush, startX + cellSide * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
                                         startY + cellSide * (MeshTopology.GetRowByCore(core, NumComputers, NumCores)),
                                         cellSide, cellSide);
 
 
             for (int r = 0; r < Side; r++)
             {
-                g.FillRectangle(whiteBrush, startX + cellSide * (Side + 1), startY + r * cellSide, cellSide, cellSide);
+                g.FillRectangle(lightBrush, startX + cellSide * (Side + 1), startY + r * cellSide, cellSide, cellSide);
                 g.DrawRectangle(drawPen, startX + cellSide * (Side + 1), startY + r * cellSide, cellSide, cellSide);
             }
 
             // The vector block a core uses is indexed by its column, matching the column of its
             // matrix block.
-            g.FillRectangle(blackBrush, startX + cellSide * (Side + 1), startY + cellSide * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)), cellSide, cellSide);
-            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose();
+            g.FillRectangle(darkBrush, startX + cellSide * (Side + 1), startY + cellSide * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)), cellSide, cellSide);
+            drawPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose();
 
         }
 
@@ -186,8 +186,8 @@ namespace ParaLab
             Graphics g = Graphics.FromImage(iterPicture);
 
             Pen drawPen = new Pen(ColorTheme["DarkColor"].Color);
-            SolidBrush whiteBrush = new SolidBrush(ColorTheme["LightColor"].Color);
-            SolidBrush blackBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
+            SolidBrush lightBrush = new SolidBrush(ColorTheme["LightColor"].Color);
+            SolidBrush darkBrush = new SolidBrush(ColorTheme["DarkColor"].Color);
             SolidBrush grayBrush = new SolidBrush(Tools.GetColorByValue(0.5, 0, 1, ColorTheme["LightColor"].Color, ColorTheme["DarkColor"].Color));
 
             Font font = new Font("Arial", 8);
@@ -200,11 +200,11 @@ namespace ParaLab
                 for (int r = 0; r < Side; r++)
                     for (int c = 0; c < Side; c++)
                     {
-                        g.FillRectangle(whiteBrush, 20 + r * cellSize, 5 + c * cellSize, cellSize, cellSize);
+                        g.FillRectangle(lightBrush, 20 + r * cellSize, 5 + c * cellSize, cellSize, cellSize);
                         g.DrawRectangle(drawPen, 20 + r * cellSize, 5 + c * cellSize, cellSize, cellSize);
                     }
 
-                g.FillRectangle(blackBrush, 20 + cellSize * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
+                g.FillRectangle(darkBrush, 20 + cellSize * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
                                           5 + cellSize * (MeshTopology.GetRowByCore(core, NumComputers, NumCores)),
                                           cellSize, cellSize);
 
@@ -212,11 +212,11 @@ namespace ParaLab
 
                 for (int r = 0; r < Side; r++)
                 {
-                    g.FillRectangle(whiteBrush, 90, 5 + r * cellSize, cellSize, cellSize);
+                    g.FillRectangle(lightBrush, 90, 5 + r * cellSize, cellSize, cellSize);
                     g.DrawRectangle(drawPen, 90, 5 + r * cellSize, cellSize, cellSize);
                 }
 
-                g.FillRectangle(blackBrush, 90, 5 + cellSize * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
+                g.FillRectangle(darkBrush, 90, 5 + cellSize * (MeshTopology.GetColumnByCore(core, NumComputers, NumCores)),
                                           cellSize, cellSize);
 
                 g.DrawString("=", font, Brushes.Black, 125, 25);
@@ -226,7 +226,7 @@ namespace ParaLab
                 for (int r = 0; r < Side; r++)
                     for (int c = 0; c < Side; c++)
                     {
-                        g.FillRectangle(whiteBrush, 140, 5 + r * cellSize, cellSize, cellSize);
+                        g.FillRectangle(lightBrush, 140, 5 + r * cellSize, cellSize, cellSize);
                         g.DrawRectangle(drawPen, 140, 5 + r * cellSize, cellSize, cellSize);
                     }
 
@@ -245,11 +245,11 @@ namespace ParaLab
 
                 for (int r = 0; r < Side; r++)
                 {
-                    g.FillRectangle(whiteBrush, 20, 5 + r * cellSize, cellSize, cellSize);
+                    g.FillRectangle(lightBrush, 20, 5 + r * cellSize, cellSize, cellSize);
                     g.DrawRectangle(drawPen, 20, 5 + r * cellSize, cellSize, cellSize);
                 }
 
-                g.FillRectangle(blackBrush, 20, 5 + cellSize * (MeshTopology.GetRowByCore(core, NumComputers, NumCores)),
+                g.FillRectangle(darkBrush, 20, 5 + cellSize * (MeshTopology.GetRowByCore(core, NumComputers, NumCores)),
                                           cellSize, cellSize);
 
                 g.DrawString(Tools.MakeStringByTemplate(Properties.Resources.VectorBlockCollected, MeshTopology.GetRowByCore(core, NumComputers, NumCores), core),
@@ -258,7 +258,7 @@ namespace ParaLab
             }
 
             g.Dispose();
-            drawPen.Dispose(); whiteBrush.Dispose(); blackBrush.Dispose(); grayBrush.Dispose(); font.Dispose();
+            drawPen.Dispose(); lightBrush.Dispose(); darkBrush.Dispose(); grayBrush.Dispose(); font.Dispose();
             res.Add(iterPicture);
 
             return res;
