@@ -72,8 +72,8 @@ namespace ParaLab
                     // Hypercube exchange runs log2(NumCores) rounds; the cast truncates, so with 8
                     // cores there are 3 rounds, and a core count that is not a power of two gets
                     // the floor of the logarithm.
-                    int maxIteraiton = (int)Math.Log(NumCores, 2);
-                    for (int n = 0; n < maxIteraiton; ++n)
+                    int numRounds = (int)Math.Log(NumCores, 2);
+                    for (int n = 0; n < numRounds; ++n)
                     {
                         // The partner distance halves each round, starting at half the network
                         // size: with 8 cores it is 4, then 2, then 1, so each core is paired along
@@ -272,18 +272,18 @@ namespace ParaLab
         {
             // The bandwidth is converted from megabytes to bytes using 1024 * 1024, then divided
             // by 10^6 to give bytes per microsecond.
-            double par = topology[0].NetworkBandwidth * 1024d * 1024d / 1000000;
+            double bandwidth = topology[0].NetworkBandwidth * 1024d * 1024d / 1000000;
             if (topology is CompleteGraphTopology)
             {
                 // On a complete graph the cost is p - 1 transfers, each of N / p elements; integer
                 // division is used here as well.
-                return (topology.NumCores - 1) * (topology[0].NetworkLatency + UnitDataSize * (DataCount / topology.NumCores) / par);
+                return (topology.NumCores - 1) * (topology[0].NetworkLatency + UnitDataSize * (DataCount / topology.NumCores) / bandwidth);
             }
             else
             {
                 // On a hypercube the cost is log2(p) rounds of N / 2 elements each, and the
                 // division is floating-point here.
-                return Math.Log(topology.NumCores, 2) * (topology[0].NetworkLatency + UnitDataSize * (DataCount / 2d) / par);
+                return Math.Log(topology.NumCores, 2) * (topology[0].NetworkLatency + UnitDataSize * (DataCount / 2d) / bandwidth);
             }
         }
     }
