@@ -418,9 +418,7 @@ namespace ParaLab
             // Every core is assumed to match core 0 in power, so one strip's operation count sets
             // the time. The 0.001 factor scales the operation count before it is divided by that
             // power.
-            double calcSeconds = (2.0 * DataCount - 1) * DataCount / topology.NumCores * 0.001 / topology.GetCore(0).Power;
-
-            return calcSeconds;
+            return (2.0 * DataCount - 1) * DataCount / topology.NumCores * 0.001 / topology.GetCore(0).Power;
         }
 
         /// <summary>
