@@ -43,7 +43,7 @@ namespace ParaLab
             base.Start();
         }
 
-        #region ITask Members
+        #region Task members
 
         public override string MethodName
         {
@@ -369,7 +369,7 @@ namespace ParaLab
         }
 
         #endregion
-        #region ISerializable Members
+        #region Serialization
 
         public override void RestoreAfterDeserialization()
         {
