@@ -203,25 +203,25 @@ namespace ParaLab
             // plus ':' matches that label's text.
             string key = "";
             string name = "";
-            foreach (Control iTempControl in this.groupBoxColorTheme.Controls)
+            foreach (Control control in this.groupBoxColorTheme.Controls)
             {
-                if (iTempControl is Label)
+                if (control is Label)
                 {
-                    Point tempPoint = iTempControl.Location;
-                    if (tempPoint.Y == button.Location.Y)
+                    Point labelLocation = control.Location;
+                    if (labelLocation.Y == button.Location.Y)
                     {
-                        name = iTempControl.Text;
+                        name = control.Text;
                         break;
                     }
                 }
             }
-            foreach (KeyValuePair<string, ColorThemeElement> iTempPair in this.ColorTheme)
+            foreach (KeyValuePair<string, ColorThemeElement> themeElement in this.ColorTheme)
             {
                 // Labels hold the name followed by ':', so the colon is appended before comparing;
                 // if two entries share a name, the first one enumerated wins.
-                if (iTempPair.Value.Name + ":" == name)
+                if (themeElement.Value.Name + ":" == name)
                 {
-                    key = iTempPair.Key;
+                    key = themeElement.Key;
                     break;
                 }
             }
