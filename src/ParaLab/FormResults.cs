@@ -104,11 +104,11 @@ namespace ParaLab
 
         private double[] GetAbscissaDataByRange(double start, double end, double step)
         {
-            int num = Convert.ToInt32((end - start) / step) + 1;
-            double[] abscissaData = new double[num];
+            int pointCount = Convert.ToInt32((end - start) / step) + 1;
+            double[] abscissaData = new double[pointCount];
             abscissaData[0] = start;
-            abscissaData[num - 1] = end;
-            for (int i = 1; i < num - 1; i++) abscissaData[i] = start + i * step;
+            abscissaData[pointCount - 1] = end;
+            for (int i = 1; i < pointCount - 1; i++) abscissaData[i] = start + i * step;
             return abscissaData;
         }
 
