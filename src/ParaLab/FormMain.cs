@@ -892,7 +892,6 @@ namespace ParaLab
         private void toolStripMenuItemTask_DropDownOpening(object sender, EventArgs e)
         {
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
-            Experiment experiment = Experiments[formExperiment.ExperimentIndex];
 
             foreach (ToolStripItem item in this.toolStripMenuItemTask.DropDownItems)
             {
@@ -1104,7 +1103,6 @@ namespace ParaLab
         private void toolStripMenuItemRunInActive_Click(object sender, EventArgs e)
         {
             FormExperiment formExperiment = (FormExperiment)ActiveMdiChild;
-            Experiment experiment = Experiments[formExperiment.ExperimentIndex];
 
             if (isRunning)
                 return;
