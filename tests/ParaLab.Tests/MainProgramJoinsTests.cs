@@ -5,6 +5,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The test classes make forms and message boxes; under Mono they run one class at a time, so no
+// two threads drive Windows Forms at once and no test closes another test's message box.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ParaLab.Tests
 {
     /// <summary>
